@@ -1,0 +1,31 @@
+using System;
+
+namespace ServiceTool.Util
+{
+    public class Utils
+    {
+        public struct TreeNodeData
+        {
+            public int NodeId;
+            public int DataBaseShowId;
+
+            public TreeNodeData(int _nodeId, int _dataBaseShowId)
+            {
+                NodeId = _nodeId;
+                DataBaseShowId = _dataBaseShowId;
+            }
+        }
+
+        /// <summary>
+        /// The result lies in 0 to 2999, because the upper bound of Next is exclusive.
+        /// </summary>
+        public static int GenerateRandomNumber()
+        {
+            //create my new Random object
+            var rndObj = new Random(3520);
+
+            return rndObj.Next(0, 3000);                     
+        }
+
+     }
+}
