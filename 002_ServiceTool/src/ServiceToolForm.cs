@@ -13,7 +13,7 @@ using ServiceTool.Data.Helper;
 using ServiceTool.GUI_Forms;
 using ServiceTool.SerialInterface;
 using ServiceTool.Util;
-using ServiceTool.Util.Utils;
+using static ServiceTool.Util.Utils;
 using WeifenLuo.WinFormsUI.Docking;
 
 #endregion

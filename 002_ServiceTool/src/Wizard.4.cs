@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO.Ports;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 using ServiceTool.Core;
 using ServiceTool.FTD2XX_Access;
 using ServiceTool.Util;

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using ServiceTool.Util.PumpEnums;
+using static ServiceTool.Util.PumpEnums;
 using ServiceTool.Core;
 
 namespace ServiceTool.Core

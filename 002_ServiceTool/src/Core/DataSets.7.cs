@@ -2,7 +2,7 @@ namespace ServiceTool.Core
 {
     using System.Windows.Forms;
     using ServiceTool.Util;
-    using ServiceTool.Util.PumpEnums;
+    using static ServiceTool.Util.PumpEnums;
 
     internal partial class DataSets : System.IDisposable
     {

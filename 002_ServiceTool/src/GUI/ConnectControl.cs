@@ -8,7 +8,7 @@ using ServiceTool.Data.Helper;
 using ServiceTool.SerialInterface;
 using ServiceTool.GUI_Forms;
 using ServiceTool.Util;
-using ServiceTool.Util.PumpEnums;
+using static ServiceTool.Util.PumpEnums;
 
 // ReSharper disable once CheckNamespace
 namespace ServiceTool.GUI

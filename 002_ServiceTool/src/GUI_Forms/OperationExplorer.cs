@@ -6,7 +6,7 @@ using System.Drawing;
 using WeifenLuo.WinFormsUI.Docking;
 using ServiceTool.Data.Helper;
 using ServiceTool.Util;
-using ServiceTool.Util.Utils;
+using static ServiceTool.Util.Utils;
 using ServiceTool.Core;
 
 namespace ServiceTool.GUI_Forms
