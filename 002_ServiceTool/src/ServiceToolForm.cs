@@ -447,7 +447,7 @@ namespace ServiceTool
 
             pe.ControlsHorizontalAligment();
 
-            if (_corePump.CANPumptype == PumpEnums.CANPumptype.SinglePumpe || _corePump.Pumpentype == PumpEnums.PumpType.Generic)
+            if (_corePump.CANPumptype == PumpEnums.CANPumptype.SinglePumpe || _corePump.Pumpentype == PumpEnums.Pumptype.Singlepump)
             {
                 pe.ShowGenericControl();
             }

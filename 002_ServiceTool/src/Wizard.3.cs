@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ServiceTool.Core;
 using ServiceTool.Util;
 using ServiceTool.Communication;
-using ServiceTool.Resources;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace ServiceTool

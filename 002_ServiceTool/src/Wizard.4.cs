@@ -6,7 +6,6 @@ using System.IO.Ports;
 using ZedGraph;
 using Label = System.Windows.Forms.Label;
 using ServiceTool.Core;
-using ServiceTool.FTD2XX_Access;
 using ServiceTool.Util;
 
 using WeifenLuo.WinFormsUI.Docking;

@@ -304,7 +304,7 @@ namespace ServiceTool
 
                     gbAllgemein.Enabled = true;
 
-                    if (corePump.InterfaceModule != PumpEnums.InterfaceModule.No_Module)
+                    if (corePump.InterfaceModule != PumpEnums.InterfaceModule.None)
                     {
                         #region LON / PLR --> es erfolgt keine Regelartauswahl
                         // With LON/PLR control no control mode is chosen here. The General,

@@ -439,7 +439,7 @@ namespace ServiceTool.Core
             // The two setpoint rows are added only when the setpoint signal type is not the enum's
             // default value. The CAN block below adds rows for the same 8272 flags 2 and 3 again,
             // so with CAN both pairs can appear.
-            if (corePump.PumpSetpointSignalType != default(PumpEnums.PumpSetpointSignaltype))
+            if (corePump.PumpSetpointSignalType != default(PumpEnums.SetpointSignalType))
             {
                 row = anzeigen.NewRow();
                 row.ItemArray = new object[26]
@@ -1199,9 +1199,9 @@ namespace ServiceTool.Core
             if ((double)corePump.PumpRevisionNumber != 1.0)
             {
                 Text = "";
-                // CANFehlerRegelart is cast to the enum before comparing. Any value other than
-                // DruckProp, including values outside the enum, gets key "85".
-                if ((PumpEnums.CANFehlerRegelart)corePump.CANFehlerRegelart == PumpEnums.CANFehlerRegelart.DruckProp)
+                // Any CANFehlerRegelart other than DruckProp, including values outside the enum,
+                // gets key "85".
+                if (corePump.CANFehlerRegelart == PumpEnums.CANRegelarten.DruckProp)
                 {
                     Text = "86";
                 }

@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using TransferLib;
 using System.Windows.Forms;
 using ServiceTool.Util;
 using System.Windows;

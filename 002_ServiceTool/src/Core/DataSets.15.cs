@@ -1,4 +1,3 @@
-using FTD2XX_NET;
 using System;
 using System.Windows.Forms;
 using ServiceTool.Util;

@@ -1,11 +1,7 @@
 using System;
 using ServiceTool.Util;
-using ServiceTool.Hardware.Driver;
-using ServiceTool.Hardware.Util;
-using ServiceTool.I18N;
 using System.Windows.Forms;
 using System.Timers;
-using ServiceTool.Hardware.Communication;
 
 namespace ServiceTool.Core
 {
@@ -25,7 +21,7 @@ namespace ServiceTool.Core
             int ctr = RowIndex;
             // The actual head row is shown only when a CAN control mode is set; without one, the
             // list starts with the control row.
-            if (corePump.CANRegelart != PumpEnums.CANRegelarten.Kein) {
+            if (corePump.CANRegelart != PumpEnums.CANRegelarten.None) {
                 row = anzeigen.NewRow();
                 row.ItemArray = new object[] { null, 20, 1, 8400, 0, 32767, 32768, 0, 0.01, 2, 2, 2, "H ist", "87", 4, 4, ctr, -1, 0, 1, 0, 0, 0, "", 0, 0 };
                 anzeigen.Rows.Add(row);
@@ -57,7 +53,7 @@ namespace ServiceTool.Core
                 string Pumpsoll = "";
                 // The label text for the setpoint depends on whether a CAN control mode was active
                 // at the time of the fault.
-                if (corePump.CANFehlerRegelart == PumpEnums.CANRegelarten.Kein) {
+                if (corePump.CANFehlerRegelart == PumpEnums.CANRegelarten.None) {
                     Pumpsoll = "86";
                 } else {
                     Pumpsoll = "85";
@@ -121,7 +117,7 @@ namespace ServiceTool.Core
             row.ItemArray = new object[] { null, 22, 1, 8411, 0, 255, 0, 0, 1, 2, 2, 2, "Lokalbetrieb", "125", 2, 44, ctr, 4, 0, 0, 0, 0, 0, "", 0, 0 };
             anzeigen.Rows.Add(row);
             ctr++;
-            if (InterfaceModule != PumpEnums.InterfaceModule.Kein) {
+            if (InterfaceModule != PumpEnums.InterfaceModule.None) {
                 row = anzeigen.NewRow();
                 row.ItemArray = new object[] { null, 22, 1, 8411, 0, 255, 0, 0, 1, 2, 2, 2, "Pumpenklemmen", "130", 2, 44, ctr, 5, 0, 0, 0, 0, 0, "", 0, 0 };
                 anzeigen.Rows.Add(row);

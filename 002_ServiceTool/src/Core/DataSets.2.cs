@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ServiceTool.Util;
-using ServiceTool.GUI_T;
 
 namespace ServiceTool.Core
 {

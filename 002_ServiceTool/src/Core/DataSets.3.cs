@@ -1,4 +1,3 @@
-using ServiceTool.Data.DataSets;
 using System;
 using System.Windows.Forms;
 using ServiceTool.Util;

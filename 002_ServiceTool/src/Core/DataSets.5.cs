@@ -200,7 +200,7 @@ namespace ServiceTool.Core
 
             // Only a pump type of Single gives the row with 15 in the second column; any other
             // type, including Doublepump, gets 16 with otherwise the same values.
-            if (this.Pumpentyp == PumpEnums.Pumptype.Single)
+            if (this.Pumpentyp == PumpEnums.Pumptype.Singlepump)
             {
                 row = anzeigen.NewRow();
                 //--------------------------------------------------------------

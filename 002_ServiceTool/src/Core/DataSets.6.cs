@@ -29,7 +29,7 @@ namespace ServiceTool.Core
 
             //Standard-Familie
 
-            if (Pumpentyp == PumpEnums.Pumptype.Normal)
+            if (Pumpentyp == PumpEnums.Pumptype.Singlepump)
             {
                 //Betriebsdaten
                 row = anzeigen.NewRow();

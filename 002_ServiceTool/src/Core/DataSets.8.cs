@@ -7,9 +7,6 @@ using System.Data;
 namespace ServiceTool.Core {
     internal partial class DataSets : IDisposable
     {
-        private DataTable anzeigen;
-        private DataRow row;
-        public ServiceTool.Util.PumpEnums.Pumptype Pumpentyp;
         /// <summary>
         /// Appends a fixed list of developer rows to the display table and returns the index one
         /// past the last row written. The table must already exist with its columns set up before

@@ -25,7 +25,7 @@ namespace ServiceTool.Core
                 // The Sollwert raw-value key depends on the control mode: "85" by default and "86"
                 // for dpT. Precision is 4 in both branches, so only the key changes.
                 int Precision = 4;
-                if (CANRegelart == PumpEnums.CANRegelarten.dpT)
+                if (CANRegelart == PumpEnums.CANRegelarten.DpTemperatur)
                 {
                     VoltageRawValue = "86";
                     Precision = 4;
@@ -40,7 +40,7 @@ namespace ServiceTool.Core
                 i++;
 
                 //Istwert
-                if (CANRegelart != PumpEnums.CANRegelarten.dpT && CANRegelart != PumpEnums.CANRegelarten.PID)
+                if (CANRegelart != PumpEnums.CANRegelarten.DpTemperatur && CANRegelart != PumpEnums.CANRegelarten.PID)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[] { null, 0, 1, 8330, 0, 65535, 0, 0, 0.1, 2, 2, 2, "H ist", "87", 3, 1, i, -1, 0, 1, 5000, 0, 0, "", 0, 0 };
@@ -60,7 +60,7 @@ namespace ServiceTool.Core
                 }
 
                 // (n)Istwert
-                if (CANRegelart == PumpEnums.CANRegelarten.dpT)
+                if (CANRegelart == PumpEnums.CANRegelarten.DpTemperatur)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[] { null, 0, 1, 8323, 1, 65535, 0, 0, 1, 2, 2, 2, "N ist", "88", 3, 5, i, -1, 0, 1, 3000, 0, 0, "", 0, 0 };
@@ -70,7 +70,7 @@ namespace ServiceTool.Core
 
                 // Flow Q is not listed under dpT. The Unit 3 block of the twin pump applies the
                 // same rule.
-                if (CANRegelart != PumpEnums.CANRegelarten.dpT)
+                if (CANRegelart != PumpEnums.CANRegelarten.DpTemperatur)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[] { null, 0, 1, 8328, 0, 65535, 0, 0, 0.1, 2, 2, 2, "Q", "516", 3, 10, i, -1, 0, 1, 10, 0, 0, "", 0, 0 };
@@ -112,7 +112,7 @@ namespace ServiceTool.Core
                 // Same setpoint key rule as the single pump. It is repeated per unit so that
                 // master, slave and combined setpoint rows can be edited on their own.
                 int Precision = 4;
-                if (CANRegelart == PumpEnums.CANRegelarten.dpT)
+                if (CANRegelart == PumpEnums.CANRegelarten.DpTemperatur)
                 {
                     Precision = 4;
                     VoltageRawValue = "86";
@@ -124,14 +124,14 @@ namespace ServiceTool.Core
                 i++;
 
                 //Istwert
-                if (CANRegelart != PumpEnums.CANRegelarten.dpT && CANRegelart != PumpEnums.CANRegelarten.PID)
+                if (CANRegelart != PumpEnums.CANRegelarten.DpTemperatur && CANRegelart != PumpEnums.CANRegelarten.PID)
                 {
                     row = anzeigen.NewRow(); row.ItemArray = new object[] { null, 1, 1, 8330, 0, 65535, 0, 0, 0.1, 2, 2, 2, "H ist", "87", 3, 1, i, -1, 0, 1, 5000, 0, 0, "", 0, 0 };
                     anzeigen.Rows.Add(row);
                     i++;
                 }
                 // (n)Istwert
-                if (CANRegelart == PumpEnums.CANRegelarten.dpT)
+                if (CANRegelart == PumpEnums.CANRegelarten.DpTemperatur)
                 {
                     row = anzeigen.NewRow(); row.ItemArray = new object[] { null, 1, 1, 8323, 1, 65535, 0, 0, 1, 2, 2, 2, "N ist", "88", 3, 5, i, -1, 0, 1, 3000, 0, 0, "", 0, 0 };
                     anzeigen.Rows.Add(row);
@@ -160,7 +160,7 @@ namespace ServiceTool.Core
                 // the master block left behind.
                 VoltageRawValue = "85";
                 Precision = 4;
-                if (CANRegelart == PumpEnums.CANRegelarten.dpT)
+                if (CANRegelart == PumpEnums.CANRegelarten.DpTemperatur)
                 {
                     Precision = 4;
                     VoltageRawValue = "86";
@@ -171,14 +171,14 @@ namespace ServiceTool.Core
                 i++;
 
                 //Istwert
-                if (CANRegelart != PumpEnums.CANRegelarten.dpT && CANRegelart != PumpEnums.CANRegelarten.PID)
+                if (CANRegelart != PumpEnums.CANRegelarten.DpTemperatur && CANRegelart != PumpEnums.CANRegelarten.PID)
                 {
                     row = anzeigen.NewRow(); row.ItemArray = new object[] { null, 2, 1, 8330, 0, 65535, 0, 0, 0.1, 2, 2, 2, "H ist", "87", 3, 1, i, -1, 0, 1, 5000, 0, 0, "", 0, 0 };
                     anzeigen.Rows.Add(row);
                     i++;
                 }
                 // (n)Istwert
-                if (CANRegelart == PumpEnums.CANRegelarten.dpT)
+                if (CANRegelart == PumpEnums.CANRegelarten.DpTemperatur)
                 {
                     row = anzeigen.NewRow(); row.ItemArray = new object[] { null, 2, 1, 8323, 2, 65535, 0, 0, 1, 2, 2, 2, "N ist (Slave)", "88", 3, 5, i, -1, 0, 1, 3000, 0, 0, "", 0, 0 };
                     anzeigen.Rows.Add(row);
@@ -202,7 +202,7 @@ namespace ServiceTool.Core
                 #region Unit 3 (display)
                 // Under dpT the combined group shows no setpoint, actual value or flow. Power,
                 // current and W are added in every control mode.
-                if (CANRegelart != PumpEnums.CANRegelarten.dpT)
+                if (CANRegelart != PumpEnums.CANRegelarten.DpTemperatur)
                 {
                     //Sollwert
                     row = anzeigen.NewRow();
@@ -403,7 +403,7 @@ namespace ServiceTool.Core
 
             // The out-of-range and difference flags are hidden when the setpoint signal type is
             // Pressure. The CAN block below adds the same flags again under German labels.
-            if (corePump.PumpSetpointSignalType != PumpEnums.PumpSetpointSignalType.Pressure)
+            if (corePump.PumpSetpointSignalType != PumpEnums.SetpointSignalType.Pressure)
             {
                 row = anzeigen.NewRow();
                 row.ItemArray = new object[] { null, 5, 1, 8272, 0, 255, 0, 0, 1, 2, 2, 2, "Setpoint out of range", "117", 2, 43, i, 2, 0, 0, 0, 0, 0, "", 0, 0 };
@@ -482,7 +482,7 @@ namespace ServiceTool.Core
 
             // The pressure signal rows are skipped under dpT. The sensor maximum is also skipped
             // under PID.
-            if (CANRegelart != PumpEnums.CANRegelarten.dpT)
+            if (CANRegelart != PumpEnums.CANRegelarten.DpTemperatur)
             {
                 row = anzeigen.NewRow();
                 row.ItemArray = new object[] { null, 7, 1, 8759, 0, 1, 0, 0, 1, 2, 2, 2, "External Pressure Signal Type", "344", 2, 66, i, -1, 0, 0, 0, 0, 0, "", 0, 0 };

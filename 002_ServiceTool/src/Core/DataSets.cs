@@ -705,6 +705,30 @@ namespace ServiceTool.Core
       }
 
       /// <summary>
+      /// One folder row for each tree-node id (0 to 50) that parameter rows point to, so the
+      /// relation finds their folder. Runs once after each ClearAll.
+      /// </summary>
+      private void FillFolderDataTable()
+      {
+         if (folder.Rows.Count > 0)
+            return;
+
+         for (int folderId = 0; folderId <= 50; folderId++)
+         {
+            row = folder.NewRow ();
+            row ["folderID"] = folderId;
+            row ["nameKlartext"] = "";
+            row ["nameInt"] = folderId.ToString ();
+            folder.Rows.Add (row);
+         }
+      }
+
+      public void Dispose()
+      {
+         ds.Dispose ();
+      }
+
+      /// <summary>
       /// Fills the tables for one pump family and one view, and returns the number of parameters
       /// reported by the fill methods. That number is also stored in insterted_columns. Nothing is
       /// cleared here, so callers that reload a view must call ClearAll first, or the rows are
@@ -725,12 +749,12 @@ namespace ServiceTool.Core
          {
             case PumpEnums.CommunicationsInterfaces.IRFast:
             case PumpEnums.CommunicationsInterfaces.CAN:
-               // PumpFamilytype is compared with the Pumptype enum values cast to int. A family
+               // PumpFamilytype is compared with the PumpenFamilie values cast to int. A family
                // not listed here loads nothing, not even folders, and returns 0.
                switch (PumpFamilytype)
                {
 
-                  case (int)ServiceTool.Util.PumpEnums.Pumptype.Single:
+                  case (int)ServiceTool.Util.PumpEnums.PumpenFamilie.Stratos:
                      // Folders are filled first because parameter rows need their folder to exist
                      // under the relation.
                      FillFolderDataTable ();
@@ -818,9 +842,9 @@ namespace ServiceTool.Core
 
                   // The double and both twin families share the _TL fill methods. Errors and
                   // context menus still use the same methods as the single pump.
-                  case (int)ServiceTool.Util.PumpEnums.Pumptype.Double:
-                  case (int)ServiceTool.Util.PumpEnums.Pumptype.TwinHE:
-                  case (int)ServiceTool.Util.PumpEnums.Pumptype.TwinHVAC:
+                  case (int)ServiceTool.Util.PumpEnums.PumpenFamilie.TOPE:
+                  case (int)ServiceTool.Util.PumpEnums.PumpenFamilie.ILE:
+                  case (int)ServiceTool.Util.PumpEnums.PumpenFamilie.MVIE:
                      FillFolderDataTable ();
 
                      switch (Data2Load)

@@ -288,21 +288,21 @@ namespace ServiceTool.Core
                 {
                     switch (xmodem.TransferStatus)
                     {
-                        case XModem.XModemTransfer.Serialport.FileTransferStatus.TooManyErrors:
+                        case XModem.XModemTransfer.Serialport.FileTransferStatus.ERROR_COUNT_EXCEEDED:
                             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                             StrBuildermain.Append("< Too many errors.\r\n");
                             FlashState(StrBuildermain.ToString());
                             break;
-                        case XModem.XModemTransfer.Serialport.FileTransferStatus.Cancelled:
+                        case XModem.XModemTransfer.Serialport.FileTransferStatus.CANCELLED:
                             break;
-                        case XModem.XModemTransfer.Serialport.FileTransferStatus.Error:
+                        case XModem.XModemTransfer.Serialport.FileTransferStatus.NO_START:
                             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                             StrBuildermain.Append("< " + Localization.GetAppLocalString("408") + ".\r\n");
                             FlashState(StrBuildermain.ToString());
                             break;
-                        case XModem.XModemTransfer.Serialport.FileTransferStatus.Transfering:
+                        case XModem.XModemTransfer.Serialport.FileTransferStatus.PACKET_SENT:
                             // No progress is reported before 256 bytes have gone out. After that,
-                            // every Transfering status raises PacketSend(false).
+                            // every PACKET_SENT status raises PacketSend(false).
                             if (xmodem.BytesTransfered >= 256)
                                 PacketSend(false);
                             break;

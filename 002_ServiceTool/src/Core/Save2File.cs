@@ -223,7 +223,7 @@ namespace ServiceTool.Core
             #endregion
             InitializeWorkbook();
             //Create excel document title sheet
-            HSSFSheet sheet1 = _hssfworkbook.CreateSheet(Localization.GetAppLocalString("22"));
+            HSSFSheet sheet1 = (HSSFSheet)_hssfworkbook.CreateSheet(Localization.GetAppLocalString("22"));
 
             //First set the columm width of sheet.
             sheet1.SetColumnWidth(0, 256 * 15);
@@ -231,19 +231,19 @@ namespace ServiceTool.Core
             sheet1.SetColumnWidth(1, 256 * 15);
             AddReport(sheet1, value);
             
-            HSSFPatriarch patriarch = sheet1.CreateDrawingPatriarch();
-            // The anchor runs from column 5, row 1 to column 7, row 3. Type 2 moves the picture
+            HSSFPatriarch patriarch = (HSSFPatriarch)sheet1.CreateDrawingPatriarch();
+            // The anchor runs from column 5, row 1 to column 7, row 3. MoveDontResize moves the picture
             // with the cells without resizing it.
             HSSFClientAnchor ainchorTimesNewRoman = new HSSFClientAnchor(0, 0,0, 255, 5,1, 7, 3);
-            ainchorTimesNewRoman.AnchorType = 2;
-            HSSFPicture pictureTimesNewRoman = patriarch.CreatePicture(ainchorTimesNewRoman, LoadImageLogo(_hssfworkbook));
-            pictureTimesNewRoman.LineStyle = HSSFShape.LINESTYLE_NONE;
+            ainchorTimesNewRoman.AnchorType = NPOI.SS.UserModel.AnchorType.MoveDontResize;
+            HSSFPicture pictureTimesNewRoman = (HSSFPicture)patriarch.CreatePicture(ainchorTimesNewRoman, LoadImageLogo(_hssfworkbook));
+            pictureTimesNewRoman.LineStyle = NPOI.SS.UserModel.LineStyle.None;
 
 
             HSSFClientAnchor ainchorGraphic = new HSSFClientAnchor(0, 0, 0, 255, 0, 18, 6, 3);
-            ainchorGraphic.AnchorType = 2;
-            HSSFPicture pictureGraphic = patriarch.CreatePicture(ainchorGraphic, LoadImage(_hssfworkbook, imageStream));
-            pictureGraphic.LineStyle = HSSFShape.LINESTYLE_DASHDOTGEL;
+            ainchorGraphic.AnchorType = NPOI.SS.UserModel.AnchorType.MoveDontResize;
+            HSSFPicture pictureGraphic = (HSSFPicture)patriarch.CreatePicture(ainchorGraphic, LoadImage(_hssfworkbook, imageStream));
+            pictureGraphic.LineStyle = NPOI.SS.UserModel.LineStyle.DashDotGel;
             // Resize sets the picture to its own image size from the top-left corner (column 0,
             // row 18), so the end corner given in the anchor is not kept.
             pictureGraphic.Resize();
@@ -269,13 +269,13 @@ namespace ServiceTool.Core
             bytes1 = ms.GetBuffer();
             ms.Close();
             ms.Dispose();
-            return wb.AddPicture(bytes1, NPOI.HSSF.UserModel.HSSFWorkbook.PICTURE_TYPE_JPEG);
+            return wb.AddPicture(bytes1, NPOI.SS.UserModel.PictureType.JPEG);
         }
         public static int LoadImage(NPOI.HSSF.UserModel.HSSFWorkbook wb, MemoryStream ms)
         {
             byte[] bytes1 = new byte[ms.Length];
             bytes1 = ms.GetBuffer();
-            return wb.AddPicture(bytes1, NPOI.HSSF.UserModel.HSSFWorkbook.PICTURE_TYPE_JPEG);
+            return wb.AddPicture(bytes1, NPOI.SS.UserModel.PictureType.JPEG);
         }
 
 
@@ -285,20 +285,20 @@ namespace ServiceTool.Core
         /// </summary>
         private static HSSFCellStyle CreateStyle(short colorIndex, bool useBorder, HSSFFont font)
         {
-            HSSFCellStyle style = _hssfworkbook.CreateCellStyle();
+            HSSFCellStyle style = (HSSFCellStyle)_hssfworkbook.CreateCellStyle();
             style.FillForegroundColor = colorIndex;
-            style.FillPattern = HSSFCellStyle.SOLID_FOREGROUND;
+            style.FillPattern = NPOI.SS.UserModel.FillPattern.SolidForeground;
 
             if (useBorder)
             {
-                style.BorderBottom = HSSFCellStyle.BORDER_THIN;
-                style.BottomBorderColor = HSSFColor.BLACK.index;
-                style.BorderLeft = HSSFCellStyle.BORDER_THIN;
-                style.LeftBorderColor = HSSFColor.BLACK.index;
-                style.BorderRight = HSSFCellStyle.BORDER_THIN;
-                style.RightBorderColor = HSSFColor.BLACK.index;
-                style.BorderTop = HSSFCellStyle.BORDER_THIN;
-                style.TopBorderColor = HSSFColor.BLACK.index;
+                style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BottomBorderColor = HSSFColor.Black.Index;
+                style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.LeftBorderColor = HSSFColor.Black.Index;
+                style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.RightBorderColor = HSSFColor.Black.Index;
+                style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.TopBorderColor = HSSFColor.Black.Index;
             }
             style.SetFont(font);
 
@@ -310,10 +310,10 @@ namespace ServiceTool.Core
         /// </summary>
         private static HSSFFont CreateFont(short colorIndex, bool useItalic, byte underline, short fontHeigt, short boldWeight)
         {
-            HSSFFont font = _hssfworkbook.CreateFont();
+            HSSFFont font = (HSSFFont)_hssfworkbook.CreateFont();
             font.Color = colorIndex;
             font.IsItalic = useItalic;
-            font.Underline = underline;
+            font.Underline = (NPOI.SS.UserModel.FontUnderlineType)underline;
             font.FontHeightInPoints = fontHeigt;
             font.Boldweight = boldWeight;
 
@@ -384,8 +384,8 @@ namespace ServiceTool.Core
             // without it the last line is lost. Empty data gives no value rows and puts the date
             // in row 39.
             string[] gefilterteDatenAlle = data.ToString().Split(new string[] { "\r\n" }, StringSplitOptions.None);
-            CreateCell(12, 0, sheet1, CreateStyle(HSSFColor.GREEN.index, true, CreateFont(HSSFColor.BLACK.index, true, HSSFFont.U_NONE, 10, HSSFFont.BOLDWEIGHT_BOLD)), Localization.GetAppLocalString("8"));
-            CreateCell(12, 1, sheet1, CreateStyle(HSSFColor.GREEN.index, true, CreateFont(HSSFColor.BLACK.index, true, HSSFFont.U_NONE, 10, HSSFFont.BOLDWEIGHT_BOLD)), Localization.GetAppLocalString("9"));
+            CreateCell(12, 0, sheet1, CreateStyle(HSSFColor.Green.Index, true, CreateFont(HSSFColor.Black.Index, true, (byte)NPOI.SS.UserModel.FontUnderlineType.None, 10, (short)NPOI.SS.UserModel.FontBoldWeight.Bold)), Localization.GetAppLocalString("8"));
+            CreateCell(12, 1, sheet1, CreateStyle(HSSFColor.Green.Index, true, CreateFont(HSSFColor.Black.Index, true, (byte)NPOI.SS.UserModel.FontUnderlineType.None, 10, (short)NPOI.SS.UserModel.FontBoldWeight.Bold)), Localization.GetAppLocalString("9"));
 
             int i;
             for (i = 0; i < gefilterteDatenAlle.Length - 1; i++)
@@ -396,7 +396,7 @@ namespace ServiceTool.Core
                 if (!spalten[0].Equals(""))
                 {
                     bool useItalic = false;
-                    short boldwidth = HSSFFont.BOLDWEIGHT_BOLD;
+                    short boldwidth = (short)NPOI.SS.UserModel.FontBoldWeight.Bold;
 
                     for (int j = 0; j < 2; j++)
                     {
@@ -404,7 +404,7 @@ namespace ServiceTool.Core
 
                         short color = DoSetBackColor(i);
                         string cellText = DoCheckCellText(spalten[j], ref useItalic, ref boldwidth);
-                        CreateCell(i + 13, j, sheet1, CreateStyle(color, true, CreateFont(HSSFColor.BLACK.index, useItalic, HSSFFont.U_NONE, 10, boldwidth)), cellText);
+                        CreateCell(i + 13, j, sheet1, CreateStyle(color, true, CreateFont(HSSFColor.Black.Index, useItalic, (byte)NPOI.SS.UserModel.FontUnderlineType.None, 10, boldwidth)), cellText);
                     }
                 }
                 else
@@ -412,7 +412,7 @@ namespace ServiceTool.Core
                     // An empty first field gives a spacer row with only an empty shaded cell in
                     // column 1. It still counts for the grey/white alternation.
                     short color = DoSetBackColor(i);
-                    CreateCell(i + 13, 1, sheet1, CreateStyle(color, true, CreateFont(HSSFColor.BLACK.index, false, HSSFFont.U_NONE, 10, HSSFFont.BOLDWEIGHT_NORMAL)), "");
+                    CreateCell(i + 13, 1, sheet1, CreateStyle(color, true, CreateFont(HSSFColor.Black.Index, false, (byte)NPOI.SS.UserModel.FontUnderlineType.None, 10, (short)NPOI.SS.UserModel.FontBoldWeight.Normal)), "");
                 }
             }
             // i is now the index after the last line processed. Example: ten lines plus the
@@ -426,13 +426,13 @@ namespace ServiceTool.Core
             if (data.IndexOf("\\i", System.StringComparison.Ordinal) > 0 || data.IndexOf("\\I", System.StringComparison.Ordinal) > 0)
             {
                 useitalic = true;
-                BoldWidth = HSSFFont.BOLDWEIGHT_BOLD;
+                BoldWidth = (short)NPOI.SS.UserModel.FontBoldWeight.Bold;
                 data = data.Remove(data.Length - 2);
             }
             else
             {
                 useitalic = false;
-                BoldWidth = HSSFFont.BOLDWEIGHT_NORMAL;
+                BoldWidth = (short)NPOI.SS.UserModel.FontBoldWeight.Normal;
             }
             return data;
         }
@@ -444,9 +444,9 @@ namespace ServiceTool.Core
         {
             if (row % 2 == 0)
             {
-                return HSSFColor.GREY_25_PERCENT.index;
+                return HSSFColor.Grey25Percent.Index;
             }
-            return HSSFColor.WHITE.index;
+            return HSSFColor.White.Index;
         }
 
         /// <summary>

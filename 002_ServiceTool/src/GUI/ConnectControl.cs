@@ -91,7 +91,7 @@ namespace ServiceTool.GUI
 
             InitGraphicUserInterface();
 
-            if (Globals.BrandType == (int)BrandTypes.Calmera)
+            if (Globals.BrandType == (int)Globals.BrandTypes.Calmera)
             {
                 sStripCommunikation.BackColor = tsCommuniaktion.BackColor = Color.FromArgb(208, 199, 195);
                 BackColor = Color.FromArgb(208, 199, 195);
@@ -696,7 +696,7 @@ namespace ServiceTool.GUI
                     };
                     lowInterface = _corePump.CommunicationInterface = CommunicationsInterfaces.IRLow;
                     pumpname = _getData.GetPumpName((byte) (itm - irFastData), true);
-                    if (Globals.BrandType == (int) BrandTypes.Calmera)
+                    if (Globals.BrandType == (int) Globals.BrandTypes.Calmera)
                     {
                         convPumpname = HelperMethods.GetCalmeraName(pumpname);
                         pumpname = (string.IsNullOrEmpty(convPumpname)) ? pumpname : convPumpname;
@@ -865,7 +865,7 @@ namespace ServiceTool.GUI
             // still returns true with ConnectedOverIRInterface false.
             if (!string.IsNullOrEmpty(productCode))
             {
-                if (Globals.BrandType == (int) BrandTypes.Calmera)
+                if (Globals.BrandType == (int) Globals.BrandTypes.Calmera)
                 {
                     string convesionString = HelperMethods.GetCalmeraName(productCode);
                     _corePump.PumpName = (string.IsNullOrEmpty(convesionString)) ? productCode : convesionString;

@@ -172,7 +172,7 @@ namespace ServiceTool.GUI_Forms
             this.getData = gd;
             this.InitDisplayRefreshTimer();
             AddColumn2ListView(false);
-            if (Globals.BrandType == (int)Globals.Brand.Lorrobex)
+            if (Globals.BrandType == (int)Globals.BrandTypes.Calmera)
             {
                 pnlProduct.BackColor = Color.FromArgb(243, 240, 238);
                 pnlProduct.BackgroundColor2 = Color.FromArgb(185, 172, 168);
@@ -741,7 +741,7 @@ namespace ServiceTool.GUI_Forms
                     Byte HighByte = 0;
                     Byte LowByte = 0;
                     int Multiplier = 10;
-                    if(corePump.CANRegelart == CANRegelarten.NConstant)
+                    if(corePump.CANRegelart == CANRegelarten.Steller)
                     {
                         Multiplier = 1;
                     }
@@ -1262,7 +1262,7 @@ namespace ServiceTool.GUI_Forms
         {
             //check US-Units
             if (Globals.ProgramUnits == Globals.ConversionUnits.American && 
-                corePump.CANRegelart != CANRegelarten.PID && corePump.CANRegelart != CANRegelarten.NConstant
+                corePump.CANRegelart != CANRegelarten.PID && corePump.CANRegelart != CANRegelarten.Steller
                 && corePump.IrLowRegelart != Regelarten.Steller)
             {
                 Value = (float)UnitConversion.Feet2Meter(Value);
@@ -1283,7 +1283,7 @@ namespace ServiceTool.GUI_Forms
             {
                
                 bool SetValueChanged = false;
-                if (corePump.CANRegelart == CANRegelarten.NConstant || corePump.IrLowRegelart == Regelarten.Steller)
+                if (corePump.CANRegelart == CANRegelarten.Steller || corePump.IrLowRegelart == Regelarten.Steller)
                 {
                     SetValueChanged = ChangeSetValue(Value);
                 }
@@ -2385,7 +2385,7 @@ namespace ServiceTool.GUI_Forms
         #region Drawing
         private void LvNodeDataDrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e)
         {
-            if (Globals.BrandType == (int)Globals.Brand.Lorrobex)
+            if (Globals.BrandType == (int)Globals.BrandTypes.Calmera)
             {
                 LinearGradientBrush h_gradient = new LinearGradientBrush(e.Bounds, Color.FromArgb(190, 179, 174), Color.FromArgb(209, 200, 196), 270F);
                 e.Graphics.FillRectangle(h_gradient, e.Bounds);
@@ -2676,7 +2676,7 @@ namespace ServiceTool.GUI_Forms
                         this.gpGenericPump.SetAnalog(this.corePump.AnalogEingangAn);
                         this.gpGenericPump.SetPumpeOnOff(this.corePump.PumpeAn);
                         this.gpGenericPump.SetSchluessel(this.corePump.KeyAn);
-                        if (this.corePump.InterfaceModule != InterfaceModule.NONE)
+                        if (this.corePump.InterfaceModule != InterfaceModule.None)
                         {
                             this.gpGenericPump.SetInterfaceModulImage();
 

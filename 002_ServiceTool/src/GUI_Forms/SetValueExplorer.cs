@@ -250,7 +250,7 @@ namespace ServiceTool.GUI_Forms
             {
                 switch (cpCorePump.CANRegelart)
                 {
-                    case PumpEnums.CANRegelarten.None_BaseController_:
+                    case PumpEnums.CANRegelarten.None:
                         break;
                     case PumpEnums.CANRegelarten.DruckKonstant:
                     case PumpEnums.CANRegelarten.PID:
@@ -381,7 +381,7 @@ namespace ServiceTool.GUI_Forms
                     default:
                         switch (cpCorePump.CANRegelart)
                         {
-                            case PumpEnums.CANRegelarten.None_BaseController_:
+                            case PumpEnums.CANRegelarten.None:
                                 break;
                             case PumpEnums.CANRegelarten.DpKonstant:
                             case PumpEnums.CANRegelarten.DpVariabel:
@@ -549,7 +549,7 @@ namespace ServiceTool.GUI_Forms
                         CalculateDPCVGraph();
                     }
 
-                    if (cpCorePump.CANRegelart == PumpEnums.CANRegelarten.None_BaseController_ || cpCorePump.IrLowRegelart == PumpEnums.Regelarten.Steller)
+                    if (cpCorePump.CANRegelart == PumpEnums.CANRegelarten.None || cpCorePump.IrLowRegelart == PumpEnums.Regelarten.Steller)
                     {
                         CalculateStellerGraph();
                     }
@@ -949,7 +949,7 @@ namespace ServiceTool.GUI_Forms
             myCurve.Line.Width = 3.0F;
 
             if (cpCorePump.IrLowRegelart != PumpEnums.Regelarten.Steller &&
-                cpCorePump.CANRegelart != Util.PumpEnums.CANRegelarten.None_BaseController_)
+                cpCorePump.CANRegelart != Util.PumpEnums.CANRegelarten.None)
             {
                 // Outside Steller control the min label becomes the working-area text. It is a
                 // field, so the change holds for every later redraw of this form.
@@ -966,7 +966,7 @@ namespace ServiceTool.GUI_Forms
                 //Bei Stellerregelung min. Kennlinie min. Werte mit Blau ausblenden
                 //bildet somit den Arbeitsbereich auf blauem Hintergrund ab.
                 if (cpCorePump.IrLowRegelart != PumpEnums.Regelarten.Steller &&
-                    cpCorePump.CANRegelart != Util.PumpEnums.CANRegelarten.None_BaseController_)
+                    cpCorePump.CANRegelart != Util.PumpEnums.CANRegelarten.None)
                 {
                     // A thick blue line marks the working area.
                     myCurve.Line.Width = 8.0F;
@@ -983,7 +983,7 @@ namespace ServiceTool.GUI_Forms
             myCurve.Line.Width = 5.0F;
 
 
-            if (cpCorePump.CANRegelart == PumpEnums.CANRegelarten.None_BaseController_ &&
+            if (cpCorePump.CANRegelart == PumpEnums.CANRegelarten.None &&
                 cpCorePump.IrLowRegelart == PumpEnums.Regelarten.Steller &&
                  list4 != null)
             {
@@ -1066,13 +1066,13 @@ namespace ServiceTool.GUI_Forms
                     case PumpEnums.CommunicationsInterfaces.IRFast:
                         // Speeds under 500 are not written. Other modes need at least 1, except
                         // PID and DruckKonstant.
-                        if (cpCorePump.CANRegelart == PumpEnums.CANRegelarten.None_BaseController_)
+                        if (cpCorePump.CANRegelart == PumpEnums.CANRegelarten.None)
                         {
                             if (nup1.Value < 500)
                                 return;
                         }
 
-                        if (cpCorePump.CANRegelart != PumpEnums.CANRegelarten.None_BaseController_)
+                        if (cpCorePump.CANRegelart != PumpEnums.CANRegelarten.None)
                         {
                             if (nup1.Value < 1)
                                 if (cpCorePump.CANRegelart != PumpEnums.CANRegelarten.PID && cpCorePump.CANRegelart != PumpEnums.CANRegelarten.DruckKonstant)
@@ -1504,7 +1504,7 @@ namespace ServiceTool.GUI_Forms
             StringBuilder strb = new StringBuilder();
             strb.Append(cpCorePump.PumpName.Replace(",", ".") + ",\r\n");
 
-            if (cpCorePump.CANRegelart == Util.PumpEnums.CANRegelarten.None_BaseController_ || cpCorePump.IrLowRegelart == Util.PumpEnums.Regelarten.Steller)
+            if (cpCorePump.CANRegelart == Util.PumpEnums.CANRegelarten.None || cpCorePump.IrLowRegelart == Util.PumpEnums.Regelarten.Steller)
             {
                 strb.Append(Localization.GetAppLocalString("52") + "," + cpCorePump.SetValue + " RPM\r\n");
             }
@@ -1715,7 +1715,7 @@ namespace ServiceTool.GUI_Forms
             {
                 switch (cpCorePump.CANRegelart)
                 {
-                    case PumpEnums.CANRegelarten.None_BaseController_:
+                    case PumpEnums.CANRegelarten.None:
                         break;
                     case PumpEnums.CANRegelarten.DruckKonstant:
                     case PumpEnums.CANRegelarten.PID:

@@ -246,7 +246,7 @@ namespace ServiceTool.Generic
                 if (e.Value != CurrentValue)
                 {
                     //If Run In Metric Mode
-                    if (ServiceTool.Core.Globals.ProgramUnits == ServiceTool.Core.Globals.ProgramUnit.Metric)
+                    if (ServiceTool.Core.Globals.ProgramUnits == ServiceTool.Core.Globals.ConversionUnits.Celsius)
                     {
                         GenericDisplay1.CurrentValue = e.Value;
                     }
@@ -455,7 +455,7 @@ namespace ServiceTool.Generic
             //Conversion from meter to feet
             if (previousSetValue != 0)
             {
-                if (ServiceTool.Core.Globals.ProgramUnits == ServiceTool.Core.Globals.ProgramUnit.Metric)
+                if (ServiceTool.Core.Globals.ProgramUnits == ServiceTool.Core.Globals.ConversionUnits.Celsius)
                 {
                     GenericDisplay1.CurrentValue = previousSetValue;
                 }
@@ -477,7 +477,7 @@ namespace ServiceTool.Generic
                 }
                 else
                 {
-                    if (ServiceTool.Core.Globals.ProgramUnits == ServiceTool.Core.Globals.ProgramUnit.Metric)
+                    if (ServiceTool.Core.Globals.ProgramUnits == ServiceTool.Core.Globals.ConversionUnits.Celsius)
                     {
                         GenericDisplay1.CurrentValue = 4;
                     }
@@ -496,7 +496,7 @@ namespace ServiceTool.Generic
             //Display the Unit
             if (genericPump.IrLowRegelart != ServiceTool.Util.PumpEnums.Regelarten.Steller && genericPump.CANRegelart != ServiceTool.Util.PumpEnums.CANRegelarten.Steller && genericPump.CANRegelart != ServiceTool.Util.PumpEnums.CANRegelarten.PID && genericPump.CANRegelart != ServiceTool.Util.PumpEnums.CANRegelarten.DruckKonstant)
             {
-                if (ServiceTool.Core.Globals.ProgramUnits == ServiceTool.Core.Globals.ProgramUnit.Metric)
+                if (ServiceTool.Core.Globals.ProgramUnits == ServiceTool.Core.Globals.ConversionUnits.Celsius)
                 {
                     GenericDisplay1.Unit = ServiceTool.Util.VisibleUnits.GetUnitKlartext(ServiceTool.Util.VisibleUnits.Units.MWS);
                 }
@@ -543,7 +543,7 @@ namespace ServiceTool.Generic
             lbKnob1.Value = CurrentValue;
 
             //Conversion from meter to feet
-            if (ServiceTool.Core.Globals.ProgramUnits == ServiceTool.Core.Globals.ProgramUnit.Metric)
+            if (ServiceTool.Core.Globals.ProgramUnits == ServiceTool.Core.Globals.ConversionUnits.Celsius)
             {
                 GenericDisplay1.CurrentValue = CurrentValue;
             }
@@ -558,7 +558,7 @@ namespace ServiceTool.Generic
             //Display the Unit
             if (genericPump.IrLowRegelart != ServiceTool.Util.PumpEnums.Regelarten.Steller && genericPump.CANRegelart != ServiceTool.Util.PumpEnums.CANRegelarten.Steller && genericPump.CANRegelart != ServiceTool.Util.PumpEnums.CANRegelarten.PID && genericPump.CANRegelart != ServiceTool.Util.PumpEnums.CANRegelarten.DruckKonstant)
             {
-                if (ServiceTool.Core.Globals.ProgramUnits == ServiceTool.Core.Globals.ProgramUnit.Metric)
+                if (ServiceTool.Core.Globals.ProgramUnits == ServiceTool.Core.Globals.ConversionUnits.Celsius)
                 {
                     GenericDisplay1.Unit = ServiceTool.Util.VisibleUnits.GetUnitKlartext(ServiceTool.Util.VisibleUnits.Units.MWS);
                 }
@@ -758,7 +758,7 @@ namespace ServiceTool.Generic
             {
                 GenericDisplay1.AdditionOperationEnabled = true;
             }
-            else if (dpoperation == ServiceTool.Util.PumpEnums.DoublePumpBetrieb.Parallel)
+            else if (dpoperation == ServiceTool.Util.PumpEnums.DoublePumpBetrieb.Reserve)
             {
                 GenericDisplay1.AdditionOperationEnabled = false;
             }

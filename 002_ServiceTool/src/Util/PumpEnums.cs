@@ -62,8 +62,15 @@ namespace ServiceTool.Util
             DpKonstant = 0x05,
             DpVariabel = 0x06,
             DpTemperatur = 0x0B,
-            PID = 0x0C
- 
+            PID = 0x0C,
+            // Codes of the modes below are not in the sources; these are free codes.
+            DruckProp = 0x07,
+            Qhset = 0x08,
+            Qhmeas = 0x09,
+            Qhopt = 0x0A,
+            PressureByFlow = 0x0D,
+            PressureBasedOnActualDelta = 0x0E,
+            PIStepByStep = 0x0F
         }
 
         public enum TLFamily
@@ -71,6 +78,7 @@ namespace ServiceTool.Util
             None = -1,
             WCD = 0,
             WCR = 1,
+            IR = 2,
             }
 
         public enum InterfaceModule
@@ -81,6 +89,7 @@ namespace ServiceTool.Util
             Analog = 3,
             BACnet = 4,
             Modbus = 5,
+            Zadn = 6,
             }
 
         public enum CommunicationsInterfaces
@@ -100,7 +109,11 @@ namespace ServiceTool.Util
             DpVariabel = 0x002,
             DpTemperatur = 0x003,
             Steller = 0x005,
-            PID = 0x006
+            PID = 0x006,
+            /// <summary>
+            /// Steller in the display's numbering, where it is the CAN code 0.
+            /// </summary>
+            StellerRecircled = 0
             }
 
         /// <summary>
@@ -137,6 +150,7 @@ namespace ServiceTool.Util
             _2_10V = 2,
             _0_20mA = 3,
             _4_20mA = 4,
+            Pressure = 5,
             /// <summary>
             /// Error lies outside the 0-4 range of the real signal types.
             /// </summary>
