@@ -323,7 +323,7 @@ namespace ServiceTool.Core
         private static void CreateCell(int row, int cell, HSSFSheet sheet, HSSFCellStyle style,
                                 string value)
         {
-            HSSFCell headerCell = (HSSFCell)sheet.CreateRow(row).CreateCell(cell);
+            HSSFCell headerCell = (HSSFCell)(sheet.GetRow(row) ?? sheet.CreateRow(row)).CreateCell(cell);
             headerCell.CellStyle = style;
             headerCell.SetCellValue(value);
         }
@@ -360,23 +360,23 @@ namespace ServiceTool.Core
 
             cell =(HSSFCell) sheet1.CreateRow(6).CreateCell(0);
             cell.SetCellValue(Localization.GetAppLocalString("65"));
-            cell =(HSSFCell) sheet1.CreateRow(6).CreateCell(1);
+            cell =(HSSFCell) sheet1.GetRow(6).CreateCell(1);
             cell.SetCellValue(Globals.EquipmentNumber);
             cell =(HSSFCell) sheet1.CreateRow(7).CreateCell(0);
             cell.SetCellValue(Localization.GetAppLocalString("447"));
-            cell =(HSSFCell) sheet1.CreateRow(7).CreateCell(1);
+            cell =(HSSFCell) sheet1.GetRow(7).CreateCell(1);
             cell.SetCellValue(Globals.AuftragsNummer);
             cell =(HSSFCell) sheet1.CreateRow(8).CreateCell(0);
             cell.SetCellValue(Localization.GetAppLocalString("64"));
-            cell =(HSSFCell) sheet1.CreateRow(8).CreateCell(1);
+            cell =(HSSFCell) sheet1.GetRow(8).CreateCell(1);
             cell.SetCellValue(Globals.Name);
             cell =(HSSFCell) sheet1.CreateRow(9).CreateCell(0);
             cell.SetCellValue(Localization.GetAppLocalString("66"));
-            cell =(HSSFCell) sheet1.CreateRow(9).CreateCell(1);
+            cell =(HSSFCell) sheet1.GetRow(9).CreateCell(1);
             cell.SetCellValue(Globals.Einbaustelle);
             cell =(HSSFCell) sheet1.CreateRow(10).CreateCell(0);
             cell.SetCellValue(Localization.GetAppLocalString("12"));
-            cell =(HSSFCell) sheet1.CreateRow(10).CreateCell(1);
+            cell =(HSSFCell) sheet1.GetRow(10).CreateCell(1);
             cell.SetCellValue(Globals.Beschreibung);
             #endregion
 
