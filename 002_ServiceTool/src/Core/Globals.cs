@@ -34,12 +34,16 @@ namespace ServiceTool.Core
         /// <summary>IR-low registers of the setpoint and of the actuator speed (SetValueExplorer writes 16 and 22).</summary>
         public enum IRLowSetValueAdr { SETVALUE = 16, SUPPLYSIGNAL = 22 }
 
-        /// <summary>Tree-node ids of OperationExplorer.</summary>
+        /// <summary>
+        /// Tree-node ids of OperationExplorer, i.e. the folder ids of the parameter rows: each is
+        /// the folder whose rows the name speaks of (EEPROM 40 holds 0x262D, IFModul 6 the IF-module
+        /// rows, Fehlerhistorie 13 the error list).
+        /// </summary>
         public enum NodeId
         {
-            Pumpe = 0, Motor = 4, IFModul = 6, Fehlerhistorie = 10, Hardware = 13, SoftwareSlave = 14,
-            Hardware1Compare = 15, Software = 16, AddModul = 20, HardwareOption = 22, SpeedAdjust = 23,
-            ProgrammBibliothek = 40, EEPROM = 41, CANAddress = 42, Einstellungen = 50
+            Pumpe = 4, Motor = 5, IFModul = 6, Hardware = 7, HardwareOption = 8, Software = 10, SoftwareSlave = 11,
+            Hardware1Compare = 12, Fehlerhistorie = 13, AddModul = 17, ProgrammBibliothek = 19, CANAddress = 29,
+            SpeedAdjust = 37, EEPROM = 40, Einstellungen = 50
         }
 
         /// <summary>
