@@ -835,14 +835,14 @@ namespace ServiceTool
                 toolStripInfraRed.BackColor = Color.FromArgb(208, 199, 195);
                 menuStripMain.BackColor = Color.FromArgb(177, 162, 158);
                 statusStripMain.BackColor = Color.FromArgb(243, 240, 238);
-                dockPanel.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient.EndColor =
-                    dockPanel.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.EndColor =
+                dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient.EndColor =
+                    dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.EndColor =
                         Color.FromArgb(139, 122, 115);
-                dockPanel.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient.StartColor =
-                    dockPanel.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.EndColor =
+                dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient.StartColor =
+                    dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient.EndColor =
                         Color.FromArgb(139, 122, 115);
-                var activeCaptionGradient = dockPanel.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient;
-                var inactiveCaptionGradient = dockPanel.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient;
+                var activeCaptionGradient = dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.ActiveCaptionGradient;
+                var inactiveCaptionGradient = dockPanel.Theme.Skin.DockPaneStripSkin.ToolWindowGradient.InactiveCaptionGradient;
                 // Both caption gradients are switched to horizontal.
                 inactiveCaptionGradient.LinearGradientMode = LinearGradientMode.Horizontal;
                 activeCaptionGradient.LinearGradientMode = LinearGradientMode.Horizontal;
@@ -2217,7 +2217,7 @@ namespace ServiceTool
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            dockPanel.Skin = dockPanelSkin1;
+            dockPanel.Theme = new GUI.ServiceToolTheme(dockPanelSkin1);
             dockPanel.TabIndex = 4;
             // 
             // contextHelpStrip

@@ -920,11 +920,11 @@ namespace ServiceTool
 
                 cbSBM_SelectedIndexChanged(null, null);
 
-                // For IN1 and IN2 the stored value is used directly as the combo index. 0 and 255
-                // both select index 0.
+                // IN1 is stored as the pump's signal type, numbered from 1, and IN2 as the combo
+                // index. 0 and 255 both select index 0.
                 if (readeddata.IN1Value != 255 && readeddata.IN1Value >= 1)
                 {
-                    cbExtPressure.SelectedIndex = readeddata.IN1Value;
+                    cbExtPressure.SelectedIndex = readeddata.IN1Value - 1;
                 }
                 else
                 {

@@ -22,6 +22,18 @@ namespace ServiceTool
         /// </summary>
         private int[] tappages = { 1, 0, 0, 0, 0, 0, 0, 0 };
 
+        private CorePump corePump;
+        private GetData getData;
+        /// <summary>The pump type number read from the pump; -255 when the read failed.</summary>
+        private short CanPumpType;
+        /// <summary>Set while controls are filled in bulk, so their change handlers do nothing.</summary>
+        private bool DoNothing;
+        private bool OnnupBusy;
+        private decimal prev_valueD;
+        private decimal prev_valueI;
+        private decimal previouspmax = 0;
+        private decimal previouspmin = 0;
+
         /// <summary>
         /// Caption shared by the third Stratos control mode and the temperature group box, so both
         /// always show the same text.
