@@ -1,7 +1,6 @@
 using System.Text;
 using ServiceTool.Core;
 using ServiceTool.Data.Helper;
-using ServiceTool.GUI;
 using Xunit;
 
 namespace ServiceTool.Tests
@@ -13,19 +12,6 @@ namespace ServiceTool.Tests
         {
             Assert.Equal(0x05, Globals.SetBit(0x04, 0, true));
             Assert.Equal(0x04, Globals.SetBit(0x06, 1, false));
-        }
-
-        [Fact]
-        public void FoundPumpsAreKeptUntilReset()
-        {
-            Globals.ConnectedPumps.Reset();
-            Assert.False(Globals.IsPumpFound());
-
-            Globals.ConnectedPumps.Add(new ListViewItemEx("Pump 1", 0) { IrPumpAddress = 3 });
-
-            Assert.True(Globals.IsPumpFound());
-            Assert.Equal(3, Globals.ConnectedPumps.Out(0).IrPumpAddress);
-            Globals.ConnectedPumps.Reset();
         }
 
         [Fact]

@@ -102,9 +102,10 @@ namespace ServiceTool.Core
         /// <summary>The pumps the connect view found, kept while the pump view is open.</summary>
         public static ConnectedPumpList ConnectedPumps = new ConnectedPumpList();
 
+        /// <summary>Whether the last scan found a pump on either link.</summary>
         public static bool IsPumpFound()
         {
-            return ConnectedPumps.ItemsCount > 0;
+            return IrFastPumps > 0 || IrSlowPumps > 0;
         }
 
         /// <summary>A file name under the save folder: name, date and time, extension.</summary>

@@ -2541,6 +2541,8 @@ namespace ServiceTool.GUI_Forms
             }
 
             Bitmap result = new Bitmap(bounds.Width, bounds.Height, format);
+            // A new bitmap takes the screen's resolution on Windows; libgdiplus leaves it at 0.
+            using (Graphics screen = pControl.CreateGraphics()) result.SetResolution(screen.DpiX, screen.DpiY);
             pControl.DrawToBitmap(result, Rectangle.FromLTRB(0, 0, 625, 420));
 
             return (System.Drawing.Image)result;

@@ -1,0 +1,99 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ServiceTool.Util;
+using Xunit;
+
+namespace ServiceTool.Tests
+{
+    [Collection("Localization")]
+    public class PumpLineTests
+    {
+        private static double Read(PumpLine line, int id, int sub, int varType = 3)
+        {
+            string error = "";
+            int code = 0;
+            byte[] frame = { 0xE0, 0x00, 0x01, (byte)(id >> 8), (byte)id, (byte)sub, 0xEF };
+            return line.Data.GetPumpValue(frame, 1, "test", ref error, id, ref code, varType);
+        }
+
+        [Fact]
+        public void TheScanFindsOnePumpOnEachLinkAndTheStickReportsItsVersion()
+        {
+            using (var line = new PumpLine().Open())
+            {
+                byte[] reply = new byte[36];
+                int fastPumps = 0, slowPumps = 0;
+
+                Assert.True(line.Port.IsOpen);
+                Assert.True(line.Fast.Connect(ref reply, ref fastPumps) > 0);
+                Assert.True(line.Slow.Connect(ref reply, ref slowPumps) > 0);
+                Assert.Equal(1, fastPumps);
+                Assert.Equal(1, slowPumps);
+                Assert.Equal(0x0200, line.Data.GetStickSoftwareVersion());
+            }
+        }
+
+        [Fact]
+        public void ASetpointWrittenIsReadBackAndAnUnknownParameterFails()
+        {
+            using (var line = new PumpLine().Open())
+            {
+                Assert.Equal(5000, Read(line, 0x2048, 0, 4) * 1, 0);
+                string error = "";
+                int written = line.Data.SetPumpValue(new byte[] { 0xE0, 0x00, 0x03, 0x20, 0x00, 0x00, 0x1D, 0x4C, 0xEF }, "Sollwert", ref error);
+
+                Assert.True(written > 0);
+                Assert.Equal(7500, Read(line, 0x2048, 0, 4), 0);
+                Assert.Equal(-255, Read(line, 0x2FFF, 0));
+            }
+        }
+
+        [Fact]
+        public void AReadNobodyAnswersTimesOut()
+        {
+            using (var line = new PumpLine(withStandIn: false).Open())
+            {
+                var clock = Stopwatch.StartNew();
+
+                Assert.Equal(-255, Read(line, 0x2041, 0));
+                Assert.True(clock.ElapsedMilliseconds >= 250);
+            }
+        }
+
+        [Fact]
+        public void TheSlowPumpNameAndValuesAreRead()
+        {
+            using (var line = new PumpLine().Open())
+            {
+                line.Pump.CommunicationInterface = PumpEnums.CommunicationsInterfaces.IRLow;
+
+                Assert.Equal("Stratos", line.Data.GetPumpName(0, false));
+                Assert.True(line.Data.GetPumpBetriebValue(0));
+                Assert.Equal(PumpEnums.Pumptype.Singlepump, line.Pump.Pumpentype);
+            }
+        }
+
+        [Fact]
+        public void TheEquipmentNumberEditorReadsAndWritesFourBytes()
+        {
+            Localization.LoadDescriptionFile();
+            using (var line = new PumpLine().Open())
+            using (var editor = new SetEquipmentNUmber(line.Pump, line.Data) { CurrentParameter = 0x2602, CurrentParameterSubindex = 1 })
+            {
+                editor.Show();
+                Application.DoEvents();
+                var value = editor.Controls.OfType<GroupBox>().Single().Controls.OfType<NumericUpDown>().Single();
+                Assert.Equal(12345678m, value.Value);
+
+                value.Value = 3000000000m;
+                editor.Controls.OfType<Button>().First(b => b.Text == Localization.GetAppLocalString("39")).PerformClick();
+
+                Assert.Equal(DialogResult.OK, editor.DialogResult);
+                Assert.Equal(3000000000d, Read(line, 0x2602, 1, 5));
+            }
+        }
+    }
+}
