@@ -195,6 +195,9 @@ namespace ServiceTool
             lbl2238 = Place(box, new Label(), "lbl2238", 10, 100, 180);
             cbExtPressureMax = Place(box, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList }, "cbExtPressureMax", 200, 97, 150);
             cbExtPressureMax.SelectedIndexChanged += cbExtPressureMax_SelectedIndexChanged;
+            cbExtSetvalue.Items.AddRange(extsetvaluesensor);
+            cbExtPressure.Items.AddRange(extpressuresensor);
+            cbExtPressureMax.Items.AddRange(extpressuresensormax);
 
             // PID: Kp, Ti, Td.
             box = Page(out tpPID, "tpPID", "PID", out gbPID, "gbPID");

@@ -41,8 +41,11 @@ namespace ServiceTool.Communication
     /// </summary>
     public class RegelartCodes
     {
-        /// <summary>Stratos list: Δp-c, Δp-v, Δp-T, constant speed; QH is no list entry.</summary>
-        public enum StratosCodes { Dpc = 1, Dpv = 2, DpT = 3, Konstantdrehzahl = 4, QH = 5 }
+        /// <summary>
+        /// Stratos list: Δp-c, Δp-v, Δp-T, constant speed. At constant speed the pump runs on its
+        /// Q-H curve, so QH and Konstantdrehzahl name the same entry.
+        /// </summary>
+        public enum StratosCodes { Dpc = 1, Dpv = 2, DpT = 3, Konstantdrehzahl = 4, QH = 4 }
 
         /// <summary>MVIE list: p-c, constant speed, PID.</summary>
         public enum IRLoqCodes { P_c = 1, Const_Speed = 2, PID = 3 }

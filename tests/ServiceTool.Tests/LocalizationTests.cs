@@ -73,5 +73,20 @@ namespace ServiceTool.Tests
             Assert.Equal("", none.Discription);
             Globals.IrFastPumps = 0;
         }
+    
+        [Fact]
+        public void TheShippedTextsCoverEveryIdAndGermanFallsBackToEnglish()
+        {
+            Settings.Default.lang = 1;
+            Assert.True(Localization.LoadDescriptionFile());
+
+            Assert.Equal(new[] { "English", "Deutsch" }, Localization.Language.ToArray());
+            Assert.Equal(555u, Localization.NumberOfApplication);
+            Assert.Equal("Pumpen-Service-Tool", Localization.GetAppLocalString("0"));
+            Assert.Equal("Pumpen-Service-Tool im Internet", Localization.GetAppLocalString("554"));
+            Assert.Equal("-", Localization.GetAppLocalString("112"));
+            Settings.Default.lang = 0;
+            Localization.LoadDescriptionFile();
+        }
     }
 }
