@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ServiceTool.Core;
-using ServiceTool.Data.Helper;
+using ServiceTool.GUI_Forms;
 
 namespace ServiceTool
 {
@@ -28,7 +28,7 @@ namespace ServiceTool
         {
             corePump = corepump;
             getData = getdata;
-            Font = new Font("Arial", 9F, FontStyle.Bold);
+            DialogLook.Apply(this);
             lblParameter.SetBounds(16, 30, 217, 23);
             valueControl.SetBounds(19, 58, 214, 21);
             groupBox1.SetBounds(5, 10, 253, 100);
@@ -36,19 +36,11 @@ namespace ServiceTool
             groupBox1.Controls.Add(valueControl);
             btnOK.SetBounds(52, 118, 100, 26);
             btnCancel.SetBounds(158, 118, 100, 26);
-            btnOK.Text = Localization.GetAppLocalString("39");
-            btnCancel.Text = Localization.GetAppLocalString("40");
-            btnOK.ImageAlign = btnCancel.ImageAlign = ContentAlignment.TopLeft;
-            btnOK.Image = Image.FromFile(HelperMethods.GetImageDirectory() + "Img.App.FrmDflt.OK.png");
-            btnCancel.Image = Image.FromFile(HelperMethods.GetImageDirectory() + "Img.App.FrmDflt.Delete.png");
+            DialogLook.Buttons(btnOK, "39", "Img.App.FrmDflt.OK.png", btnCancel);
             btnOK.Click += (s, e) => WriteValue();
             btnCancel.Click += (s, e) => { DialogResult = DialogResult.Cancel; Close(); };
             Controls.AddRange(new Control[] { groupBox1, btnOK, btnCancel });
-            BackColor = Color.LightGray;
             ClientSize = new Size(263, 152);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = ShowIcon = ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterScreen;
             Load += (s, e) => ReadValue();
         }
 

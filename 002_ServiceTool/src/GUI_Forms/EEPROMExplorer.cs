@@ -24,7 +24,7 @@ namespace ServiceTool.GUI_Forms
         {
             getData = getdata;
             corePump = pump;
-            Font = new Font("Arial", 9F, FontStyle.Bold);
+            DialogLook.Apply(this);
             Text = Localization.GetAppLocalString("176") + " EEPROM";
             Controls.Add(new Label { Text = Localization.GetAppLocalString("48") + ":", Bounds = new Rectangle(12, 15, 95, 20) });
             tbStart.SetBounds(110, 12, 70, 21);
@@ -38,10 +38,6 @@ namespace ServiceTool.GUI_Forms
             lvData.Columns.Add(Localization.GetAppLocalString("9"), 200);
             Controls.AddRange(new Control[] { tbStart, tbEnd, btnRead, lvData });
             ClientSize = new Size(470, 356);
-            BackColor = Color.LightGray;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterScreen;
         }
 
         /// <summary>Lists the words of the range typed in; a range the rule refuses shows a hint.</summary>

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using ServiceTool.Core;
-using ServiceTool.Data.Helper;
 
 namespace ServiceTool.GUI_Forms
 {
@@ -23,7 +22,7 @@ namespace ServiceTool.GUI_Forms
 
         public SaveMask()
         {
-            Font = new Font("Arial", 9F, FontStyle.Bold);
+            DialogLook.Apply(this);
             int y = 12;
             foreach (var field in new[] { new { Id = "447", Box = tbAuftragsNummer, Text = Globals.AuftragsNummer },
                 new { Id = "64", Box = tbName, Text = Globals.Name }, new { Id = "66", Box = tbEinbaustelle, Text = Globals.Einbaustelle },
@@ -37,11 +36,7 @@ namespace ServiceTool.GUI_Forms
             }
             btnOK.SetBounds(159, y + 8, 100, 26);
             btnCancel.SetBounds(265, y + 8, 100, 26);
-            btnOK.Text = Localization.GetAppLocalString("39");
-            btnCancel.Text = Localization.GetAppLocalString("40");
-            btnOK.ImageAlign = btnCancel.ImageAlign = ContentAlignment.TopLeft;
-            btnOK.Image = Image.FromFile(HelperMethods.GetImageDirectory() + "Img.App.FrmDflt.OK.png");
-            btnCancel.Image = Image.FromFile(HelperMethods.GetImageDirectory() + "Img.App.FrmDflt.Delete.png");
+            DialogLook.Buttons(btnOK, "39", "Img.App.FrmDflt.OK.png", btnCancel);
             btnOK.Click += (s, e) => Accept();
             btnCancel.DialogResult = DialogResult.Cancel;
             Controls.Add(btnOK);
@@ -49,10 +44,6 @@ namespace ServiceTool.GUI_Forms
             AcceptButton = btnOK;
             CancelButton = btnCancel;
             ClientSize = new Size(377, y + 44);
-            BackColor = Color.LightGray;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = ShowIcon = ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterScreen;
             Load += (s, e) => Text = Localization.GetAppLocalString("32") + ": " + PumpName;
         }
 

@@ -26,7 +26,7 @@ namespace ServiceTool.GUI_Forms
 
         public SaveOptionsExplorer(CorePump pump)
         {
-            Font = new Font("Arial", 9F, FontStyle.Bold);
+            DialogLook.Apply(this);
             Text = Localization.GetAppLocalString("22");
             cbLanguage.Items.AddRange(Localization.Language.ToArray());
             cbUnits.Items.AddRange(new object[] { Localization.GetAppLocalString("168"), Localization.GetAppLocalString("169") });
@@ -43,21 +43,13 @@ namespace ServiceTool.GUI_Forms
             AddRow(Localization.GetAppLocalString("46"), lblStickVersion);
             btnSave.SetBounds(176, y + 8, 100, 26);
             btnCancel.SetBounds(282, y + 8, 100, 26);
-            btnSave.Text = Localization.GetAppLocalString("513");
-            btnCancel.Text = Localization.GetAppLocalString("40");
-            btnSave.ImageAlign = btnCancel.ImageAlign = ContentAlignment.TopLeft;
-            btnSave.Image = Image.FromFile(HelperMethods.GetImageDirectory() + "Img.App.FrmDflt.Save.png");
-            btnCancel.Image = Image.FromFile(HelperMethods.GetImageDirectory() + "Img.App.FrmDflt.Delete.png");
+            DialogLook.Buttons(btnSave, "513", "Img.App.FrmDflt.Save.png", btnCancel);
             btnSave.Click += (s, e) => { Save(); DialogResult = DialogResult.OK; Close(); };
             btnCancel.DialogResult = DialogResult.Cancel;
             Controls.Add(btnSave);
             Controls.Add(btnCancel);
             CancelButton = btnCancel;
             ClientSize = new Size(394, y + 44);
-            BackColor = Color.LightGray;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = ShowIcon = ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterScreen;
             ShowSettings();
         }
 

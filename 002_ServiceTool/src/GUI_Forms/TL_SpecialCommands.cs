@@ -30,7 +30,7 @@ namespace ServiceTool.GUI_Forms
 
         public TL_SpecialCommands()
         {
-            Font = new Font("Arial", 9F, FontStyle.Bold);
+            DialogLook.Apply(this);
             Text = Localization.GetAppLocalString("510");
             btnImport.Text = Localization.GetAppLocalString("71");
             btnSend.Text = Localization.GetAppLocalString("105");
@@ -44,10 +44,6 @@ namespace ServiceTool.GUI_Forms
             lvCommands.SelectedIndexChanged += (s, e) => { if (lvCommands.SelectedIndices.Count > 0) cbCommand.SelectedIndex = lvCommands.SelectedIndices[0]; };
             Controls.AddRange(new Control[] { btnImport, cbCommand, btnSend, lvCommands, tbAnswer });
             ClientSize = new Size(506, 286);
-            BackColor = Color.LightGray;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterScreen;
         }
 
         private void Import()

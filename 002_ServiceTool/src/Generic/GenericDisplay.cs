@@ -934,8 +934,8 @@ namespace ServiceTool.Generic
             // resolve in this order.
             if (rectSetvalue.Contains(e.Location))
             {
-                // With an error shown, a click displays the localized text keyed by the error
-                // number instead of opening the value editor.
+                // With an error shown, a click displays the help text for the error number
+                // instead of opening the value editor.
                 if (ErrorEnabled == false)
                 {
                     DisplayEventArgs ea = new DisplayEventArgs();
@@ -944,7 +944,7 @@ namespace ServiceTool.Generic
                 }
                 else
                 {
-                    MessageBox.Show(Localization.GetAppLocalString(CurrentErrorValue), Localization.GetAppLocalString("0"),
+                    MessageBox.Show(ServiceTool.Core.ErrorRepairSuggestion.GetInfo(CurrentErrorValue), Localization.GetAppLocalString("0"),
                                     MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 return;

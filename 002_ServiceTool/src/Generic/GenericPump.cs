@@ -643,7 +643,7 @@ namespace ServiceTool.Generic
                         break;
                     case ServiceTool.Util.PumpEnums.CANRegelarten.PID:
                         GenericDisplay1.DecimalPlaces = 1;
-                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.Regelarten.PID;
+                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.CANRegelarten.PID;
                         lbKnob1.StepValue = (float) 0.1;
                         break;
                     case ServiceTool.Util.PumpEnums.CANRegelarten.DruckKonstant:
@@ -653,17 +653,17 @@ namespace ServiceTool.Generic
                         break;
                     case ServiceTool.Util.PumpEnums.CANRegelarten.DpVariabel:
                         GenericDisplay1.DecimalPlaces = 1;
-                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.Regelarten.DpVariabel;
+                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.CANRegelarten.DpVariabel;
                         lbKnob1.StepValue = (float)0.1;
                         break;
                     case ServiceTool.Util.PumpEnums.CANRegelarten.DpTemperatur:
                         GenericDisplay1.DecimalPlaces = 1;
-                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.Regelarten.DpTemperatur;
+                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.CANRegelarten.DpTemperatur;
                         lbKnob1.StepValue = (float)0.1;
                         break;
                     case ServiceTool.Util.PumpEnums.CANRegelarten.DpKonstant:
                         GenericDisplay1.DecimalPlaces = 1;
-                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.Regelarten.DpKonstant;
+                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.CANRegelarten.DpKonstant;
                         lbKnob1.StepValue = (float)0.1;
                         break;
                 }
@@ -680,17 +680,17 @@ namespace ServiceTool.Generic
                         break;
                     case ServiceTool.Util.PumpEnums.Regelarten.DpVariabel:
                         GenericDisplay1.DecimalPlaces = 1;
-                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.Regelarten.DpVariabel;
+                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.CANRegelarten.DpVariabel;
                         lbKnob1.StepValue = (float)0.1;
                         break;
                     case ServiceTool.Util.PumpEnums.Regelarten.DpTemperatur:
                         GenericDisplay1.DecimalPlaces = 1;
-                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.Regelarten.DpTemperatur;
+                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.CANRegelarten.DpTemperatur;
                         lbKnob1.StepValue = (float)0.1;
                         break;
                     case ServiceTool.Util.PumpEnums.Regelarten.DpKonstant:
                         GenericDisplay1.DecimalPlaces = 1;
-                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.Regelarten.DpKonstant;
+                        GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.CANRegelarten.DpKonstant;
                         lbKnob1.StepValue = (float)0.1;
                         break;
                 }
