@@ -210,8 +210,8 @@ namespace PumpStandIn
         }
 
         /// <summary>
-        /// {addrByte, param, len, data...}: addrByte 0x40|addr reads, addr writes; param 0x51 names
-        /// an item in its first data byte. E1 F1 scans the slow link.
+        /// {addrByte, param, len, data...}: addrByte 0x40|addr reads, addr writes; the tables 0x51,
+        /// 0x52, 0x53 and 0xE2 name an item in their first data byte. E1 F1 scans the slow link.
         /// </summary>
         private byte[] AnswerSlow(byte[] p)
         {
@@ -220,8 +220,9 @@ namespace PumpStandIn
             bool read = (p[0] & 0x40) != 0;
             byte param = p[1];
             byte[] data = p.Skip(3).ToArray();
-            int item = param == 0x51 && data.Length > 0 ? data[0] : -1;
-            byte[] value = param == 0x51 ? data.Skip(1).ToArray() : data;
+            bool table = param == 0x51 || param == 0x52 || param == 0x53 || param == 0xE2;
+            int item = table && data.Length > 0 ? data[0] : -1;
+            byte[] value = table ? data.Skip(1).ToArray() : data;
             Func<byte, byte[], byte[]> reply = (status, body) =>
                 new byte[] { 0xE1, p[0], status, (byte)body.Length }.Concat(body).Concat(new byte[] { 0xEF }).ToArray();
 

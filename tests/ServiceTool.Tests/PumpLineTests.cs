@@ -95,5 +95,23 @@ namespace ServiceTool.Tests
                 Assert.Equal(3000000000d, Read(line, 0x2602, 1, 5));
             }
         }
+    
+        [Fact]
+        public void AnEditorKeepsAPumpValueOutsideItsLimitsAtTheLimit()
+        {
+            Localization.LoadDescriptionFile();
+            using (var line = new PumpLine().Open())
+            {
+                string error = "";
+                Assert.True(line.Data.SetPumpValue(new byte[] { 0xE0, 0x00, 0x03, 0x22, 0x0C, 0x00, 0xC8, 0xEF }, "test", ref error) > 0);
+                using (var editor = new SetInterruptedOperation(line.Pump, line.Data) { CurrentParameter = 0x220C })
+                {
+                    editor.Show();
+                    Application.DoEvents();
+
+                    Assert.Equal(100m, editor.Controls.OfType<GroupBox>().Single().Controls.OfType<NumericUpDown>().Single().Value);
+                }
+            }
+        }
     }
 }
