@@ -84,7 +84,7 @@ namespace ServiceTool.Tests
             Assert.Equal(555u, Localization.NumberOfApplication);
             Assert.Equal("Pumpen-Service-Tool", Localization.GetAppLocalString("0"));
             Assert.Equal("Pumpen-Service-Tool im Internet", Localization.GetAppLocalString("554"));
-            Assert.Equal("-", Localization.GetAppLocalString("112"));
+            Assert.Equal("-", Localization.GetAppLocalString("212"));
             Settings.Default.lang = 0;
             Localization.LoadDescriptionFile();
         }

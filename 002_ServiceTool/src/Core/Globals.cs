@@ -37,12 +37,12 @@ namespace ServiceTool.Core
         /// <summary>
         /// Tree-node ids of OperationExplorer, i.e. the folder ids of the parameter rows: each is
         /// the folder whose rows the name speaks of (EEPROM 40 holds 0x262D, IFModul 6 the IF-module
-        /// rows, Fehlerhistorie 13 the error list).
+        /// rows, Fehlerhistorie 15 the error history, labelled by text 24).
         /// </summary>
         public enum NodeId
         {
-            Pumpe = 4, Motor = 5, IFModul = 6, Hardware = 7, HardwareOption = 8, Software = 10, SoftwareSlave = 11,
-            Hardware1Compare = 12, Fehlerhistorie = 13, AddModul = 17, ProgrammBibliothek = 19, CANAddress = 29,
+            Pumpe = 4, IFModul = 6, Hardware = 7, HardwareOption = 8, Software = 10, Motor = 11, SoftwareSlave = 12,
+            Hardware1Compare = 13, Fehlerhistorie = 15, AddModul = 17, ProgrammBibliothek = 19, CANAddress = 29,
             SpeedAdjust = 37, EEPROM = 40, Einstellungen = 50
         }
 
