@@ -67,11 +67,11 @@ namespace ServiceTool
             return getData.GetPumpValue(Frame(0x01, new byte[0]), 1, Text, ref error, CurrentParameter, ref errorCode, varType);
         }
 
-        /// <summary>Writes the value bytes and closes with OK when the pump took them.</summary>
-        protected void Write(byte[] value)
+        /// <summary>Sends a write frame and closes with OK when the pump took it.</summary>
+        protected void Write(byte[] frame)
         {
             string error = "";
-            if (getData.SetPumpValue(Frame(0x03, value), Text, ref error) >= 0)
+            if (getData.SetPumpValue(frame, Text, ref error) >= 0)
             {
                 DialogResult = DialogResult.OK;
                 Close();
@@ -83,7 +83,10 @@ namespace ServiceTool
         protected abstract void WriteValue();
     }
 
-    /// <summary>A ParameterEditor for a number between limits, sent in ValueBytes bytes, most significant first.</summary>
+    /// <summary>
+    /// A ParameterEditor for a number between limits, read and written with the variable type
+    /// VarType (2: one byte, 5: four bytes), as the wizard writes its parameters.
+    /// </summary>
     public abstract class NumberEditor : ParameterEditor
     {
         protected readonly NumericUpDown nupValue;
@@ -97,11 +100,11 @@ namespace ServiceTool
             nupValue = value;
         }
 
-        protected abstract int ValueBytes { get; }
+        protected abstract int VarType { get; }
 
         protected override void ReadValue()
         {
-            double value = ReadNumber(ValueBytes == 4 ? 5 : 2);
+            double value = ReadNumber(VarType);
             if (value != -255)
             {
                 nupValue.Value = Math.Max(nupValue.Minimum, Math.Min(nupValue.Maximum, (decimal)value));
@@ -110,13 +113,9 @@ namespace ServiceTool
 
         protected override void WriteValue()
         {
-            ulong value = (ulong)nupValue.Value;
-            byte[] bytes = new byte[ValueBytes];
-            for (int i = 0; i < ValueBytes; i++)
-            {
-                bytes[i] = (byte)(value >> (8 * (ValueBytes - 1 - i)));
-            }
-            Write(bytes);
+            Parameter p = new Parameter();
+            WizardHelper.AddData2Parameter(p, CurrentParameter, 0x03, -1, CurrentParameterSubindex, unchecked((int)(uint)nupValue.Value), VarType);
+            Write(WizardHelper.GetControlParameterData(p, (byte)corePump.InfraRedAddress));
         }
     }
 }

@@ -11,6 +11,6 @@ namespace ServiceTool
             Text = lblParameter.Text = Localization.GetAppLocalString("446");
         }
 
-        protected override int ValueBytes { get { return 4; } }
+        protected override int VarType { get { return 5; } }
     }
 }

@@ -12,6 +12,6 @@ namespace ServiceTool
             Load += (s, e) => lblParameter.Text = Localization.GetAppLocalString((367 + CurrentParameterSubindex).ToString()) + ":";
         }
 
-        protected override int ValueBytes { get { return 1; } }
+        protected override int VarType { get { return 2; } }
     }
 }

@@ -18,7 +18,7 @@ namespace ServiceTool
             };
         }
 
-        protected override int ValueBytes { get { return 1; } }
+        protected override int VarType { get { return 2; } }
 
         protected override void ReadValue()
         {

@@ -32,7 +32,7 @@ namespace ServiceTool
 
         protected override void WriteValue()
         {
-            Write(Encoding.Unicode.GetBytes(tbValue.Text));
+            Write(Frame(0x03, Encoding.Unicode.GetBytes(tbValue.Text)));
         }
     }
 }

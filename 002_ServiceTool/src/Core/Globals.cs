@@ -62,7 +62,7 @@ namespace ServiceTool.Core
 
         public static readonly Color LorrobexLightGreen = Color.FromArgb(204, 232, 207);
 
-        public static string ApplicationPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
+        public static string ApplicationPath = Data.Helper.HelperMethods.GetApplicationDirectory().TrimEnd('\\', '/');
         public static string ComPortName = "";
         public static string SaveFilePath = "";
         public static string EquipmentNumber = "";
