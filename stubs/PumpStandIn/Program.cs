@@ -24,6 +24,8 @@ namespace PumpStandIn
         private readonly Dictionary<(int, int), (int Width, long Value, string Text)> slow = new Dictionary<(int, int), (int, long, string)>();
         /// <summary>Writing a fast parameter shows under another id (setpoint, mode, on/off, local operation).</summary>
         private static readonly Dictionary<int, int> ShownAs = new Dictionary<int, int> { { 0x2000, 0x2048 }, { 0x2001, 0x2041 }, { 0x2002, 0x2042 }, { 0x2030, 0x2056 } };
+        /// <summary>Reading these shows another cell: the error status holds the current error.</summary>
+        private static readonly Dictionary<(int, int), (int, int)> SameAs = new Dictionary<(int, int), (int, int)> { { (0x20C2, 1), (0x20C1, 0) } };
         private readonly byte[] eeprom = new byte[0x10000];
         private int eepromAddress;
         private Stream line;
@@ -36,7 +38,7 @@ namespace PumpStandIn
             for (int i = 0; i < eeprom.Length; i++) eeprom[i] = (byte)(i * 7 + 3);
         }
 
-        /// <summary>Reads "key sub width value" lines; sub is written in the given radix, "-" for none.</summary>
+        /// <summary>Reads "key sub width value" lines; sub is written in the given radix, "-" for none; width s is a text, x a record in hex.</summary>
         private static void Load(string file, Dictionary<(int, int), (int, long, string)> memory, int subRadix)
         {
             foreach (string raw in File.ReadAllLines(file))
@@ -45,7 +47,7 @@ namespace PumpStandIn
                 string[] f = raw.Split(new[] { ' ' }, 4);
                 int key = Convert.ToInt32(f[0], 16);
                 int sub = f[1] == "-" ? -1 : Convert.ToInt32(f[1], subRadix);
-                memory[(key, sub)] = f[2] == "s" ? (0, 0L, f[3]) : (int.Parse(f[2]), long.Parse(f[3], CultureInfo.InvariantCulture), null);
+                memory[(key, sub)] = f[2] == "s" ? (0, 0L, f[3]) : f[2] == "x" ? (-1, 0L, f[3]) : (int.Parse(f[2]), long.Parse(f[3], CultureInfo.InvariantCulture), null);
             }
         }
 
@@ -178,7 +180,7 @@ namespace PumpStandIn
             {
                 case 0x01:
                     if (id == 0x262D) return reply(2, new[] { eeprom[eepromAddress], eeprom[(eepromAddress + 1) & 0xFFFF] });
-                    if (!fast.TryGetValue((id, sub), out var cell) || cell.Width == 0) return refuse(1);
+                    if (!fast.TryGetValue(SameAs.TryGetValue((id, sub), out var same) ? same : (id, sub), out var cell) || cell.Width == 0) return refuse(1);
                     return reply((byte)cell.Width, Bytes(cell.Value, cell.Width));
                 case 0x02:
                     if (!fast.TryGetValue((id, sub), out var text) || text.Width != 0) return refuse(1);
@@ -206,6 +208,11 @@ namespace PumpStandIn
             }
             if (!fast.TryGetValue((shown, sub), out cell) || data.Length == 0) return false;
             fast[(shown, sub)] = (cell.Width, Number(data), null);
+            if (id == 0x2002)                                                                // on/off is bit 1 of the operating state
+            {
+                var state = fast[(0x2052, 0)];
+                fast[(0x2052, 0)] = (state.Width, (state.Value & ~2L) | ((Number(data) & 1) << 1), null);
+            }
             return true;
         }
 
@@ -229,10 +236,12 @@ namespace PumpStandIn
             if (!read)
             {
                 if (!slow.TryGetValue((param, item), out var cell) || value.Length == 0) return reply(1, new byte[] { 0x03 });
-                slow[(param, item)] = (cell.Width, Number(value), null);
-                return reply(0, Bytes(Number(value), cell.Width));
+                slow[(param, item)] = cell.Width == 0 ? (0, 0L, Encoding.ASCII.GetString(value))
+                    : cell.Width < 0 ? (-1, 0L, BitConverter.ToString(value).Replace("-", "")) : (cell.Width, Number(value), null);
+                return reply(0, cell.Width <= 0 ? value : Bytes(Number(value), cell.Width));
             }
             if (!slow.TryGetValue((param, item), out var known)) return reply(1, new byte[] { 0x03 });   // value not present
+            if (known.Width == -1) return reply(0, Enumerable.Range(0, known.Text.Length / 2).Select(i => Convert.ToByte(known.Text.Substring(2 * i, 2), 16)).ToArray());
             return known.Width == 0 ? reply(0, Encoding.ASCII.GetBytes(known.Text)) : reply(0, Bytes(known.Value, known.Width));
         }
 
