@@ -234,7 +234,7 @@ namespace ServiceTool
         /// must hold at least one element, and nothing is set if the first is null. Always returns
         /// true.
         /// </summary>
-        public static bool SetDescription(ref Parameter[] array)
+        public static bool SetDescription(ref Parameter[] array, Util.PumpEnums.CommunicationsInterfaces comInterface)
         {
             if (array[0] != null)
             {
@@ -247,13 +247,13 @@ namespace ServiceTool
                         us32 <<= 8;
                         us32 += (uint)array[i].BitsetValue;
                     }
-                    array[i].Discription = Localization.GetCanOpenDpString(us32);
+                    array[i].Discription = Localization.GetCanOpenDpString(us32, comInterface);
                 }
             }
             return true;
         }
 
-        private static string GetCanOpenDpString(uint dpNumber)
+        private static string GetCanOpenDpString(uint dpNumber, Util.PumpEnums.CommunicationsInterfaces comInterface)
         {
             string sTemp = "";
             UInt32 u32;
@@ -263,8 +263,8 @@ namespace ServiceTool
                 sTemp = Convert.ToString((long)dpNumber, 16);
             }            
 
-            // IrFastPumps above 0 selects the ir455 descriptions, otherwise ir33.
-            if (Globals.IrFastPumps > 0)
+            // The connected pump's interface chooses: IRLow the ir33 descriptions, any other ir455.
+            if (comInterface != Util.PumpEnums.CommunicationsInterfaces.IRLow)
             {
                 // All rows are scanned and the last match wins. Without a match the result is the
                 // key in hex when DebugUiMode is set, for example "200003", and "" otherwise.

@@ -59,12 +59,15 @@ namespace ServiceTool
             return frame;
         }
 
-        /// <summary>Reads the number; -255 when the pump does not answer.</summary>
+        /// <summary>
+        /// Reads the raw number, as the editor writes it back; -255 when the pump does not answer.
+        /// Parameter 0 names no row, so GetPumpValue converts no unit (0x220C would become rpm).
+        /// </summary>
         protected double ReadNumber(int varType)
         {
             string error = "";
             int errorCode = 0;
-            return getData.GetPumpValue(Frame(0x01, new byte[0]), 1, Text, ref error, CurrentParameter, ref errorCode, varType);
+            return getData.GetPumpValue(Frame(0x01, new byte[0]), 1, Text, ref error, 0, ref errorCode, varType);
         }
 
         /// <summary>Sends a write frame and closes with OK when the pump took it.</summary>

@@ -275,9 +275,9 @@ namespace ServiceTool
             {
                 toolStripStatusLabelMain.Text = Localization.GetAppLocalString("3") + ": " + _corePump.PumpName;
 
-                // The equipment number is appended only when Globals.IrFastPumps is greater than
-                // 0.
-                if (Globals.IrFastPumps > 0)
+                // The equipment number is appended for every interface except IRLow, as in
+                // ConnectControl.
+                if (_corePump.CommunicationInterface != PumpEnums.CommunicationsInterfaces.IRLow)
                 {
                     toolStripStatusLabelMain.Text = toolStripStatusLabelMain.Text + " - " +
                                                     Localization.GetAppLocalString("67") + ": " +

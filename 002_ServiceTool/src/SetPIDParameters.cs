@@ -37,7 +37,6 @@ namespace ServiceTool
 		{
 
 			InitializeComponent();
-			UpdateGUI();
 			corePump = corepump;
 			getData = getdata;
 			this.btnCancel.Image = System.Drawing.Image.FromFile(HelperMethods.GetImageDirectory() + "Img.App.FrmDflt.Delete.png");
@@ -234,6 +233,8 @@ namespace ServiceTool
         private decimal prev_value = 0;
 		private void SetCANAddress_Load(object sender, EventArgs e)
 		{
+			// The label names the parameter, which is set only after the constructor.
+			UpdateGUI();
 			//Je nach andressierten Wert Min und Max Grenzen setzen
 			switch (CurrentParameter)
 			{

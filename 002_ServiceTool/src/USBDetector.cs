@@ -152,7 +152,7 @@ namespace ServiceTool {
 								// The port name is a null-terminated Unicode string that starts
 								// right after the 12-byte fixed header.
 								string port = Marshal.PtrToStringUni(
-									(IntPtr)(pDevVol.ToInt32() +
+									IntPtr.Add(pDevVol,
 									Marshal.SizeOf(typeof(DEV_BROADCAST_PORT_Fixed))));
 								// The handler is copied to a local so an unsubscribe between the
 								// null check and the call cannot cause a null call.
@@ -170,7 +170,7 @@ namespace ServiceTool {
 							int devType = Marshal.ReadInt32(m.LParam, 4);
 							if (devType == DBT_DEVTYP_PORT) {
 								string port = Marshal.PtrToStringUni(
-									(IntPtr)(m.LParam.ToInt32() +
+									IntPtr.Add(m.LParam,
 									Marshal.SizeOf(typeof(DEV_BROADCAST_PORT_Fixed))));
 								USBDetectorEventHandler removed = DeviceRemoved;
 								if (removed != null) {

@@ -211,6 +211,8 @@ namespace ServiceTool
 
             gbError.Text = Localization.GetAppLocalString("23");
             label17.Text = Localization.GetAppLocalString("75");
+            rbHeating.Text = Localization.GetAppLocalString("156");
+            rbAirCondition.Text = Localization.GetAppLocalString("157");
 
             gbTemp.Text = dpTemp;
             lbl2235.Text = Localization.GetAppLocalString("342");

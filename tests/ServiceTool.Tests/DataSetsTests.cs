@@ -1,3 +1,4 @@
+using System.Linq;
 using ServiceTool.Core;
 using ServiceTool.Util;
 using Xunit;
@@ -28,6 +29,19 @@ namespace ServiceTool.Tests
             Parameter[] status = ds.GetTableParameter(0, 0, 0);
             Assert.NotEmpty(status);
             Assert.All(status, p => Assert.Equal(0, p.GUIFolderID));
+        }
+
+        [Fact]
+        public void AConstantSpeedPumpSavesItsSpeedInPlaceOfHeadAndFlow()
+        {
+            DataSets ds = Tables(PumpEnums.CommunicationsInterfaces.IRFast);
+            ds.CANRegelart = PumpEnums.CANRegelarten.Steller;
+
+            Assert.True(ds.LoadDataTable((int)PumpEnums.PumpenFamilie.Stratos, false, 100, false) > 0);
+            Parameter[] rows = ds.GetTableParameter(25, 0, 0).Where(p => p != null).ToArray();
+            Assert.All(rows.Where(p => p.CanParameter == 0x2048), p => Assert.Equal("86", p.XName));
+            Assert.Contains(rows, p => p.CanParameter == 0x2083);
+            Assert.DoesNotContain(rows, p => p.CanParameter == 0x208A || p.CanParameter == 0x208B);
         }
 
         [Fact]

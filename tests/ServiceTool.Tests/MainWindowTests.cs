@@ -28,6 +28,20 @@ namespace ServiceTool.Tests
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
         }
 
+        /// <summary>Scans as the Connect button does and double-clicks the pump at the index; returns the pumps found.</summary>
+        private static int Connect(ServiceToolForm form, int pump)
+        {
+            ConnectControl connect = All(form).OfType<ConnectControl>().Single();
+            All(connect).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripSplitButton>()).First().PerformButtonClick();
+            ListView pumps = All(connect).OfType<ListView>().Single();
+            ListViewItem item = pumps.Items[pump];
+            item.Focused = item.Selected = true;
+            var middle = new System.Drawing.Point(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2);
+            Call(connect, "LvConnectMouseDoubleClick", pumps, new MouseEventArgs(MouseButtons.Left, 2, middle.X, middle.Y, 0));
+            Application.DoEvents();
+            return pumps.Items.Count;
+        }
+
         [Fact]
         public void WithoutAStickTheWindowOpensWithTheConnectViewDockedAndCloses()
         {
@@ -59,23 +73,45 @@ namespace ServiceTool.Tests
                         Application.DoEvents();
                         Assert.True(Globals.DongleInserted);
 
-                        ConnectControl connect = All(form).OfType<ConnectControl>().Single();
-                        All(connect).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripSplitButton>()).First().PerformButtonClick();
-                        ListView pumps = All(connect).OfType<ListView>().Single();
-                        Assert.Equal(2, pumps.Items.Count);
-
-                        ListViewItem fastPump = pumps.Items[0];
-                        fastPump.Focused = fastPump.Selected = true;
-                        var middle = new System.Drawing.Point(fastPump.Bounds.X + fastPump.Bounds.Width / 2, fastPump.Bounds.Y + fastPump.Bounds.Height / 2);
-                        Call(connect, "LvConnectMouseDoubleClick", pumps, new MouseEventArgs(MouseButtons.Left, 2, middle.X, middle.Y, 0));
-                        Application.DoEvents();
-
+                        Assert.Equal(2, Connect(form, 0));
                         Assert.True(Globals.IrFastPumps == 1 && Globals.IrSlowPumps == 1);
                         Assert.Contains(All(form).OfType<DockPanel>().Single().Contents, c => c is OperationExplorer);
 
                         Call(form, "MOperationExplorerSwitchNode", new TreeNodeData(0, 1), "");
                         ListView values = All(form).OfType<ListViewEx>().Single();
                         Assert.Contains(values.Items.Cast<ListViewItem>(), row => row.SubItems.Count > 1 && row.SubItems[1].Text.StartsWith("2000"));
+                        form.Close();
+                    }
+                }
+                finally
+                {
+                    PumpStandIn.StandIn.Unregister();
+                }
+            }
+        }
+    
+        [Fact]
+        public void TheSlowPumpShowsItsOwnIdentityAndDescriptionsWhenAFastPumpIsFoundToo()
+        {
+            Localization.LoadDescriptionFile();
+            using (var line = new PumpLine())
+            {
+                PumpStandIn.StandIn.Register(line.ToolEnd);
+                try
+                {
+                    using (var form = new ServiceToolForm())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        Connect(form, 1);
+
+                        Assert.Equal(1, Globals.IrFastPumps);
+                        string status = All(form).OfType<StatusStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == "toolStripStatusLabelMain").Text;
+                        Assert.StartsWith(Localization.GetAppLocalString("3") + ": Stratos", status);
+                        Assert.DoesNotContain(Localization.GetAppLocalString("67"), status);
+                        Call(form, "MOperationExplorerSwitchNode", new TreeNodeData(0, 1), "");
+                        ListView values = All(form).OfType<ListViewEx>().Single();
+                        Assert.Contains(values.Items.Cast<ListViewItem>(), row => row.SubItems.Count > 2 && row.SubItems[2].Text.EndsWith(Localization.GetAppLocalString("14") + "."));
                         form.Close();
                     }
                 }

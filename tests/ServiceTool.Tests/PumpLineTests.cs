@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ServiceTool.Core;
 using ServiceTool.Util;
 using Xunit;
 
@@ -96,6 +97,40 @@ namespace ServiceTool.Tests
             }
         }
     
+        [Fact]
+        public void TheEditorsWriteBackTheRawValueWhereTheListReadsIt()
+        {
+            Localization.LoadDescriptionFile();
+            using (var line = new PumpLine().Open())
+            using (var list = new ListView())
+            {
+                var tables = new DataSets { CommInterface = PumpEnums.CommunicationsInterfaces.IRFast, corePump = line.Pump, Pumpentyp = PumpEnums.Pumptype.Singlepump, CANPumptype = PumpEnums.CANPumptype.SinglePumpe };
+                tables.LoadDataTable((int)PumpEnums.PumpenFamilie.Stratos, false, 2, true);
+                Parameter function = tables.GetContextTableParameter(50, 0x218C, 0, -1)[0];
+                var interrupted = new Parameter { CMD = 1, CanParameter = 0x220C, Resolution = 1, VarType = 2, BitsetValue = -1, Klartext = "", XName = "338", Discription = "" };
+                line.Data.GetNodeData(new[] { interrupted }, list, null);
+
+                using (var editor = new SetInterruptedOperation(line.Pump, line.Data) { CurrentParameter = 0x220C })
+                {
+                    editor.Show();
+                    Application.DoEvents();
+                    editor.Controls.OfType<Button>().First(b => b.Text == Localization.GetAppLocalString("39")).PerformClick();
+                }
+                using (var editor = new SetPumpString(line.Pump, line.Data) { CurrentParameter = 0x218C, CurrentParameterSubindex = function.Subindexnumber })
+                {
+                    editor.Show();
+                    Application.DoEvents();
+                    editor.Controls.OfType<GroupBox>().Single().Controls.OfType<TextBox>().Single().Text = "Cooling loop 2";
+                    editor.Controls.OfType<Button>().First(b => b.Text == Localization.GetAppLocalString("39")).PerformClick();
+                }
+
+                string error = "";
+                int code = 0;
+                Assert.Equal(50, line.Data.GetPumpValue(new byte[] { 0xE0, 0x00, 0x01, 0x22, 0x0C, 0x00, 0xEF }, 1, "raw", ref error, 0, ref code, 2));
+                Assert.Equal("Cooling loop 2", line.Data.GetPumpString(new byte[] { 0xE0, 0x00, 0x02, 0x21, 0x8C, 0x00, 0xEF }, false));
+            }
+        }
+
         [Fact]
         public void AnEditorKeepsAPumpValueOutsideItsLimitsAtTheLimit()
         {

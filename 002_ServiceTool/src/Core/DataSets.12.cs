@@ -60,7 +60,7 @@ namespace ServiceTool.Core
                 index++;
                 str1 = "85";
                 num1 = 4;
-                if (CANRegelart == PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart == PumpEnums.CANRegelarten.Steller)
                 {
                     str1 = "86";
                     num1 = 4;
@@ -73,9 +73,9 @@ namespace ServiceTool.Core
                 anzeigen.Rows.Add(row);
                 index++;
                 // A control mode gets at most one of the three actual-value rows. Every mode other
-                // than DruckProp and PID reads 8330. PID reads 8256 with the same 32767/32768 pair
-                // as "H soll". DruckProp shows speed (8323) instead.
-                if (CANRegelart != PumpEnums.CANRegelarten.DruckProp && CANRegelart != PumpEnums.CANRegelarten.PID)
+                // than Steller and PID reads 8330. PID reads 8256 with the same 32767/32768 pair
+                // as "H soll". Steller shows speed (8323) instead.
+                if (CANRegelart != PumpEnums.CANRegelarten.Steller && CANRegelart != PumpEnums.CANRegelarten.PID)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[26]
@@ -95,7 +95,7 @@ namespace ServiceTool.Core
                     anzeigen.Rows.Add(row);
                     index++;
                 }
-                else if (CANRegelart == PumpEnums.CANRegelarten.DruckProp)
+                else if (CANRegelart == PumpEnums.CANRegelarten.Steller)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[26]
@@ -105,9 +105,9 @@ namespace ServiceTool.Core
                     anzeigen.Rows.Add(row);
                     index++;
                 }
-                // Flow (8328) is left out only under DruckProp. This matches the DruckProp speed
+                // Flow (8328) is left out only under Steller. This matches the Steller speed
                 // row above, which takes its place in that mode.
-                if (CANRegelart != PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart != PumpEnums.CANRegelarten.Steller)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[26]
@@ -159,7 +159,7 @@ namespace ServiceTool.Core
                 index++;
                 str1 = "85";
                 num1 = 4;
-                if (CANRegelart == PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart == PumpEnums.CANRegelarten.Steller)
                 {
                     num1 = 4;
                     str1 = "86";
@@ -174,7 +174,7 @@ namespace ServiceTool.Core
                 };
                 anzeigen.Rows.Add(row);
                 index++;
-                if (CANRegelart != PumpEnums.CANRegelarten.DruckProp && CANRegelart != PumpEnums.CANRegelarten.PID)
+                if (CANRegelart != PumpEnums.CANRegelarten.Steller && CANRegelart != PumpEnums.CANRegelarten.PID)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[26]
@@ -184,7 +184,7 @@ namespace ServiceTool.Core
                     anzeigen.Rows.Add(row);
                     index++;
                 }
-                if (CANRegelart == PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart == PumpEnums.CANRegelarten.Steller)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[26]
@@ -234,7 +234,7 @@ namespace ServiceTool.Core
                 index++;
                 str1 = "85";
                 num1 = 4;
-                if (CANRegelart == PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart == PumpEnums.CANRegelarten.Steller)
                 {
                     num1 = 4;
                     str1 = "86";
@@ -248,7 +248,7 @@ namespace ServiceTool.Core
                 };
                 anzeigen.Rows.Add(row);
                 index++;
-                if (CANRegelart != PumpEnums.CANRegelarten.DruckProp && CANRegelart != PumpEnums.CANRegelarten.PID)
+                if (CANRegelart != PumpEnums.CANRegelarten.Steller && CANRegelart != PumpEnums.CANRegelarten.PID)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[26]
@@ -258,7 +258,7 @@ namespace ServiceTool.Core
                     anzeigen.Rows.Add(row);
                     index++;
                 }
-                if (CANRegelart == PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart == PumpEnums.CANRegelarten.Steller)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[26]
@@ -303,9 +303,9 @@ namespace ServiceTool.Core
                 };
                 anzeigen.Rows.Add(row);
                 index++;
-                // The total block has no row at all for DruckProp. Its "H soll" always uses text
+                // The total block has no row at all for Steller. Its "H soll" always uses text
                 // key "85" and does not follow str1.
-                if (CANRegelart != PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart != PumpEnums.CANRegelarten.Steller)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[26]
@@ -1199,9 +1199,9 @@ namespace ServiceTool.Core
             if ((double)corePump.PumpRevisionNumber != 1.0)
             {
                 Text = "";
-                // Any CANFehlerRegelart other than DruckProp, including values outside the enum,
+                // Any CANFehlerRegelart other than Steller, including values outside the enum,
                 // gets key "85".
-                if (corePump.CANFehlerRegelart == PumpEnums.CANRegelarten.DruckProp)
+                if (corePump.CANFehlerRegelart == PumpEnums.CANRegelarten.Steller)
                 {
                     Text = "86";
                 }

@@ -16,7 +16,7 @@ namespace ServiceTool.Core
         {
             // j is written into index 16 of every row and raised by one after each Rows.Add. Keep
             // that pairing for any new row, or the numbering gets gaps or duplicates. Example:
-            // with RowIndex 40 and a single pump outside DruckProp, the two equipment rows get 40
+            // with RowIndex 40 and a single pump outside Steller, the two equipment rows get 40
             // and 41 and the operating-values title gets 42.
             int j = RowIndex;
 
@@ -59,11 +59,11 @@ namespace ServiceTool.Core
                 anzeigen.Rows.Add(row);
                 j++;
 
-                // Indexes 12 and 13 both take this number. "86" replaces "85" under DruckProp, the
+                // Indexes 12 and 13 both take this number. "86" replaces "85" under Steller, the
                 // same control mode that swaps H ist for N ist below.
                 DoppelpumpenNummer = "85";
                 int DoppelpumpenNachkomma = 4;
-                if (CANRegelart == PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart == PumpEnums.CANRegelarten.Steller)
                 {
                     DoppelpumpenNummer = "86";
                     DoppelpumpenNachkomma = 4;
@@ -77,7 +77,7 @@ namespace ServiceTool.Core
 
                 // Exactly one of H ist and N ist is added, so the row count of the block does not
                 // depend on the control mode.
-                if (CANRegelart != PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart != PumpEnums.CANRegelarten.Steller)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[] {null, 25, 1, 8331, 0, 65535, 0, 0, 0.1, 2, 2, 2, "H ist", "87", 3, 1, j, -1, 0, 1, 5000,
@@ -137,8 +137,8 @@ namespace ServiceTool.Core
                 //************************ Masterpumpe ******************
                 row = anzeigen.NewRow();
                 // Master, slave and total each get their own title row. The master and the slave
-                // add 7 rows each. The total adds 7, plus H soll and H ist outside DruckProp. The
-                // block therefore adds 21 rows under DruckProp and 23 otherwise.
+                // add 7 rows each. The total adds 7, plus H soll and H ist outside Steller. The
+                // block therefore adds 21 rows under Steller and 23 otherwise.
                 row.ItemArray = new object[] {null, 25, 1, 65535, 0, 65535, 0, 0, 0.1, 2, 2, 2, "Betriebsparameter Master", "205" , 2, 4, j, -1, 0, 1,
             5000, 0, 0, "", 0, 1 };
                 anzeigen.Rows.Add(row);
@@ -146,7 +146,7 @@ namespace ServiceTool.Core
 
                 DoppelpumpenNummer = "85";
                 int DoppelpumpenNachkomma = 4;
-                if (CANRegelart == PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart == PumpEnums.CANRegelarten.Steller)
                 {
                     DoppelpumpenNachkomma = 4;
                     DoppelpumpenNummer = "86";
@@ -160,7 +160,7 @@ namespace ServiceTool.Core
 
                 // The two tests below are complementary, so one of H ist and N ist is added for
                 // the master, as in the single-pump block.
-                if (CANRegelart != PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart != PumpEnums.CANRegelarten.Steller)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[] { null, 25, 1, 8331, 0, 65535, 0, 0, 0.1, 2, 2, 2, "H ist", "87", 3, 1, j, -1, 0, 1, 5000, 0, 0,
@@ -168,7 +168,7 @@ namespace ServiceTool.Core
                     anzeigen.Rows.Add(row);
                     j++;
                 }
-                if (CANRegelart == PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart == PumpEnums.CANRegelarten.Steller)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[] { null, 25, 1, 8323, 1, 65535, 0, 0, 1, 2, 2, 2, "N ist", "88", 3, 5, j, -1, 1, 1, 3000, 0, 0,
@@ -211,7 +211,7 @@ namespace ServiceTool.Core
 
                 DoppelpumpenNummer = "85";
                 DoppelpumpenNachkomma = 4;
-                if (CANRegelart == PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart == PumpEnums.CANRegelarten.Steller)
                 {
                     DoppelpumpenNachkomma = 4;
                     DoppelpumpenNummer = "86";
@@ -223,7 +223,7 @@ namespace ServiceTool.Core
                 anzeigen.Rows.Add(row);
                 j++;
 
-                if (CANRegelart != PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart != PumpEnums.CANRegelarten.Steller)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[] { null, 25, 1, 8331, 0, 65535, 0, 0, 0.1, 2, 2, 2, "H ist", "87", 3, 1, j, -1, 0, 1, 5000, 0, 0,
@@ -231,7 +231,7 @@ namespace ServiceTool.Core
                     anzeigen.Rows.Add(row);
                     j++;
                 }
-                if (CANRegelart == PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart == PumpEnums.CANRegelarten.Steller)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[] { null, 25, 1, 8323, 2, 65535, 0, 0, 1, 2, 2, 2, "N ist (Slave)", "88", 3, 5, j, -1, 1, 1, 3000, 0, 0,
@@ -267,13 +267,13 @@ namespace ServiceTool.Core
                 //***************** P/Q-Daten *********
                 row = anzeigen.NewRow();
                 // The total section repeats the single-pump rows, except that H soll and H ist are
-                // only added outside DruckProp and N ist is never added.
+                // only added outside Steller and N ist is never added.
                 row.ItemArray = new object[] {null, 25, 1, 65535, 0, 65535, 0, 0, 0.1, 2, 2, 2, "Betriebsparameter Gesamt", "207" , 2, 4, j, -1, 0, 1,
             5000, 0, 0, "", 0, 1 };
                 anzeigen.Rows.Add(row);
                 j++;
 
-                if (CANRegelart != PumpEnums.CANRegelarten.DruckProp)
+                if (CANRegelart != PumpEnums.CANRegelarten.Steller)
                 {
                     row = anzeigen.NewRow();
                     row.ItemArray = new object[] { null, 25, 1, 8264, 0, 32767, 32768, 0, 0.01, 2, 2, 2, "H soll", "85", 4, 4, j, -1, 0, 1, 5000, 0, 0,
@@ -959,7 +959,7 @@ namespace ServiceTool.Core
 
             // This tests corePump.CANRegelart, while the operating-value sections above test this
             // class's CANRegelart.
-            if (corePump.CANRegelart != PumpEnums.CANRegelarten.DruckProp)
+            if (corePump.CANRegelart != PumpEnums.CANRegelarten.Steller)
             {
                 row = anzeigen.NewRow();
                 row.ItemArray = new object[] { null, 25, 1, 8400, 0, 32767, 32768, 0, 0.01, 2, 2, 2, "H ist", "87", 4, 4, j, -1, 0, 1, 0, 0, 0,
@@ -1001,10 +1001,10 @@ namespace ServiceTool.Core
             // wird auf der Geräteseite nicht ausgegeben
             if (corePump.PumpRevisionNumber != 1.0f)
             {
-                // The number follows CANFehlerRegelart, not CANRegelart: "86" under DruckProp,
+                // The number follows CANFehlerRegelart, not CANRegelart: "86" under Steller,
                 // "85" otherwise.
                 string ErrorParamnumber87or86 = "";
-                if (corePump.CANFehlerRegelart == PumpEnums.CANRegelarten.DruckProp)
+                if (corePump.CANFehlerRegelart == PumpEnums.CANRegelarten.Steller)
                 {
                     ErrorParamnumber87or86 = "86";
                 }

@@ -815,14 +815,14 @@ namespace ServiceTool.Core {
 			wMenuGroup += 1;
 
 			row = this.contextMenu.NewRow();
-			row.ItemArray = new object[] { null, 50, 1, 8588, 1, 255, 0, 0, 1, 2, 2, 2,
+			row.ItemArray = new object[] { null, 50, 1, 8588, 0, 255, 0, 0, 1, 2, 2, 2,
 				"Setzen", "165", 4, 54, wMenuGroup, -1, 0,
 				0, 0, 0, 0, "", 1, 0 };
 			this.contextMenu.Rows.Add(row);
 			wMenuGroup += 1;
 
 			row = this.contextMenu.NewRow();
-			row.ItemArray = new object[] { null, 50, 1, 8589, 1, 255, 0, 0, 1, 2, 2, 2,
+			row.ItemArray = new object[] { null, 50, 1, 8589, 0, 255, 0, 0, 1, 2, 2, 2,
 				"Setzen", "165", 4, 54, wMenuGroup, -1, 0,
 				0, 0, 0, 0, "", 1, 0 };
 			this.contextMenu.Rows.Add(row);

@@ -275,6 +275,13 @@ namespace ServiceTool.Core
         {
             byte[] bytes1 = new byte[ms.Length];
             bytes1 = ms.GetBuffer();
+            // libgdiplus writes the JFIF density as a bare 1:1 aspect ratio, which Resize takes
+            // for 1 dpi; 96 dpi, what GDI+ writes for the screen, keeps the chart its pixel size.
+            if (bytes1.Length > 17 && bytes1[6] == 'J' && bytes1[13] == 0)
+            {
+                bytes1[13] = 1;
+                bytes1[15] = bytes1[17] = 96;
+            }
             return wb.AddPicture(bytes1, NPOI.SS.UserModel.PictureType.JPEG);
         }
 

@@ -437,7 +437,7 @@ namespace ServiceTool.GUI_Forms
 
             Parameter[] cps = ds.GetTableParameter(Nodeid.NodeId, 0, 0);
 
-            Localization.SetDescription(ref cps);
+            Localization.SetDescription(ref cps, corePump.CommunicationInterface);
 
             if (Nodeid.NodeId == 27)
                 AddColumn2ListView(true);

@@ -71,7 +71,7 @@ namespace ServiceTool.GUI_Forms
             string[] firm = { HelperMethods.Firma, HelperMethods.Strasse, HelperMethods.HausNummer, HelperMethods.Plz,
                 HelperMethods.Ort, HelperMethods.Land, HelperMethods.Web };
             for (int i = 0; i < tbFirm.Length; i++) tbFirm[i].Text = firm[i];
-            lblStickVersion.Text = Globals.StickSoftwareVersion > 0 ? "v. " + Globals.StickSoftwareVersion : Localization.GetAppLocalString("2");
+            lblStickVersion.Text = Globals.StickSoftwareVersion > 0 ? "SW. " + (Globals.StickSoftwareVersion >> 8) + "." + (Globals.StickSoftwareVersion & 0xFF).ToString("00") : Localization.GetAppLocalString("2");
         }
 
         /// <summary>Stores what the dialog shows and reloads the texts in the chosen language.</summary>

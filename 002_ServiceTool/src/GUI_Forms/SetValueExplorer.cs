@@ -549,7 +549,7 @@ namespace ServiceTool.GUI_Forms
                         CalculateDPCVGraph();
                     }
 
-                    if (cpCorePump.CANRegelart == PumpEnums.CANRegelarten.None || cpCorePump.IrLowRegelart == PumpEnums.Regelarten.Steller)
+                    if (cpCorePump.CANRegelart == PumpEnums.CANRegelarten.Steller || cpCorePump.IrLowRegelart == PumpEnums.Regelarten.Steller)
                     {
                         CalculateStellerGraph();
                     }
@@ -1504,7 +1504,7 @@ namespace ServiceTool.GUI_Forms
             StringBuilder strb = new StringBuilder();
             strb.Append(cpCorePump.PumpName.Replace(",", ".") + ",\r\n");
 
-            if (cpCorePump.CANRegelart == Util.PumpEnums.CANRegelarten.None || cpCorePump.IrLowRegelart == Util.PumpEnums.Regelarten.Steller)
+            if (cpCorePump.CANRegelart == Util.PumpEnums.CANRegelarten.Steller || cpCorePump.IrLowRegelart == Util.PumpEnums.Regelarten.Steller)
             {
                 strb.Append(Localization.GetAppLocalString("52") + "," + cpCorePump.SetValue + " RPM\r\n");
             }

@@ -64,7 +64,6 @@ namespace ServiceTool.Util
             DpTemperatur = 0x0B,
             PID = 0x0C,
             // Codes of the modes below are not in the sources; these are free codes.
-            DruckProp = 0x07,
             Qhset = 0x08,
             Qhmeas = 0x09,
             Qhopt = 0x0A,
