@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts the program with its stand-ins (README): builds both, makes a socat pseudo-terminal
 # pair, runs the pump and IR-stick stand-in on one end (it registers the other end as the
-# stick's port) and the program on the other, and stops the stand-ins when the program ends.
+# stick's port) and the program on the other, with the browser stand-in on its PATH, and stops the
+# stand-ins when the program ends.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build 002_ServiceTool -v q -nologo
@@ -16,7 +17,7 @@ exec 3> >(exec mono stubs/PumpStandIn/bin/Debug/net48/PumpStandIn.exe "$line/tty
 standin_pid=$!
 sleep 2
 status=0
-LD_PRELOAD="$PWD/stubs/ptyfix/ptyfix.so" MONO_IOMAP=all mono 002_ServiceTool/bin/Debug/net48/ServiceTool.exe || status=$?
+PATH="$PWD/stubs/iexplore:$PATH" LD_PRELOAD="$PWD/stubs/ptyfix/ptyfix.so" MONO_IOMAP=all mono 002_ServiceTool/bin/Debug/net48/ServiceTool.exe || status=$?
 exec 3>&-
 wait "$standin_pid" || true
 kill "$socat_pid"; wait "$socat_pid" 2>/dev/null || true

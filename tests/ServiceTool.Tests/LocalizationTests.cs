@@ -1,5 +1,6 @@
 using System.IO;
 using ServiceTool.Core;
+using ServiceTool.Util;
 using ServiceTool.Data.Helper;
 using ServiceTool.Properties;
 using Xunit;
@@ -60,20 +61,35 @@ namespace ServiceTool.Tests
             Settings.Default.lang = 0;
             LoadOwnFile("[languance];\nnames;English;Deutsch;\niso639-1;en;de\n[application];\n0;Service tool;\n" +
                         "[ir455];\n0x2041:0;Control mode;Regelart\n0x2052:1:1;Pump running;Pumpe ein\n");
-            Globals.IrFastPumps = 1;
             var whole = new Parameter { CanParameter = 0x2041, Subindexnumber = 0, BitsetValue = -1 };
             var bit = new Parameter { CanParameter = 0x2052, Subindexnumber = 1, BitsetValue = 1 };
             var none = new Parameter { CanParameter = 0x2052, Subindexnumber = 1, BitsetValue = 2 };
             Parameter[] rows = { whole, bit, none };
 
-            Localization.SetDescription(ref rows);
+            Localization.SetDescription(ref rows, ServiceTool.Util.PumpEnums.CommunicationsInterfaces.IRFast);
 
             Assert.Equal("Control mode", whole.Discription);
             Assert.Equal("Pump running", bit.Discription);
             Assert.Equal("", none.Discription);
-            Globals.IrFastPumps = 0;
         }
     
+        [Theory]
+        [InlineData(PumpEnums.CommunicationsInterfaces.IRFast)]
+        [InlineData(PumpEnums.CommunicationsInterfaces.IRLow)]
+        public void TheShippedDescriptionsOfTheConnectedLinkFillItsRows(PumpEnums.CommunicationsInterfaces link)
+        {
+            Settings.Default.lang = 0;
+            Localization.LoadDescriptionFile();
+            var tables = new DataSets { CommInterface = link, corePump = new CorePump { CommunicationInterface = link }, Pumpentyp = PumpEnums.Pumptype.Singlepump, CANPumptype = PumpEnums.CANPumptype.SinglePumpe };
+            tables.LoadDataTable((int)PumpEnums.PumpenFamilie.Stratos, false, 1, false);
+            Parameter[] rows = tables.GetTableParameter(0, 0, 0);
+
+            Localization.SetDescription(ref rows, link);
+
+            Assert.NotEmpty(rows);
+            Assert.All(rows, row => Assert.EndsWith(", shown under " + Localization.GetAppLocalString("14") + ".", row.Discription));
+        }
+
         [Fact]
         public void TheShippedTextsCoverEveryIdAndGermanFallsBackToEnglish()
         {
