@@ -1,16 +1,122 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
 using ServiceTool.Core;
+using ServiceTool.Data.Helper;
 
 namespace ServiceTool
 {
     /// <summary>Edits the equipment number (0x2602, master or slave by subindex), four bytes.</summary>
-    public class SetEquipmentNUmber : NumberEditor
+    public class SetEquipmentNUmber : ParameterEditor
     {
-        public SetEquipmentNUmber(CorePump corepump, GetData getdata) : base(corepump, getdata)
+        private IContainer components = null;
+        private GroupBox groupBox1;
+        private Label lblParameter;
+        private NumericUpDown nupValue;
+        private Button btnOK;
+        private Button btnCancel;
+
+        public SetEquipmentNUmber(CorePump corepump, GetData getdata)
         {
-            nupValue.Maximum = uint.MaxValue;
-            Text = lblParameter.Text = Localization.GetAppLocalString("446");
+            this.InitializeComponent();
+            this.UpdateGUI();
+            this.corePump = corepump;
+            this.getData = getdata;
+            this.btnCancel.Image = Image.FromFile(HelperMethods.GetImageDirectory() + "Img.App.FrmDflt.Delete.png");
+            this.btnOK.Image = Image.FromFile(HelperMethods.GetImageDirectory() + "Img.App.FrmDflt.OK.png");
         }
 
-        protected override int VarType { get { return 5; } }
+        private void UpdateGUI()
+        {
+            this.btnCancel.Text = Localization.GetAppLocalString("40");
+            this.btnOK.Text = Localization.GetAppLocalString("39");
+            this.Text = this.lblParameter.Text = Localization.GetAppLocalString("446");
+        }
+
+        private void SetEquipmentNUmber_Load(object sender, EventArgs e)
+        {
+            this.ReadNumber(this.nupValue, 5);
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            this.WriteNumber(this.nupValue, 5);
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.Cancel;
+            this.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+                this.components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.groupBox1 = new GroupBox();
+            this.lblParameter = new Label();
+            this.nupValue = new NumericUpDown();
+            this.btnOK = new Button();
+            this.btnCancel = new Button();
+            this.groupBox1.SuspendLayout();
+            this.nupValue.BeginInit();
+            this.SuspendLayout();
+            this.groupBox1.Controls.Add(this.lblParameter);
+            this.groupBox1.Controls.Add(this.nupValue);
+            this.groupBox1.Location = new Point(5, 10);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new Size(253, 100);
+            this.groupBox1.TabIndex = 0;
+            this.groupBox1.TabStop = false;
+            this.lblParameter.Location = new Point(16, 30);
+            this.lblParameter.Name = "lblParameter";
+            this.lblParameter.Size = new Size(217, 23);
+            this.lblParameter.TabIndex = 1;
+            this.nupValue.Location = new Point(19, 58);
+            this.nupValue.Maximum = new decimal(new int[] { -1, 0, 0, 0 });
+            this.nupValue.TextAlign = HorizontalAlignment.Right;
+            this.nupValue.Name = "nupValue";
+            this.nupValue.Size = new Size(214, 21);
+            this.nupValue.TabIndex = 0;
+            this.btnOK.ImageAlign = ContentAlignment.TopLeft;
+            this.btnOK.Location = new Point(52, 118);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new Size(100, 26);
+            this.btnOK.TabIndex = 1;
+            this.btnOK.Text = "OK";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new EventHandler(this.btnOK_Click);
+            this.btnCancel.ImageAlign = ContentAlignment.TopLeft;
+            this.btnCancel.Location = new Point(158, 118);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new Size(100, 26);
+            this.btnCancel.TabIndex = 2;
+            this.btnCancel.Text = "Abbrechen";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+            this.BackColor = Color.LightGray;
+            this.ClientSize = new Size(263, 152);
+            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.btnCancel);
+            this.Font = new Font("Arial", 9f, FontStyle.Bold);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "SetEquipmentNUmber";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Load += new EventHandler(this.SetEquipmentNUmber_Load);
+            this.groupBox1.ResumeLayout(false);
+            this.nupValue.EndInit();
+            this.ResumeLayout(false);
+        }
     }
 }

@@ -1,4 +1,9 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
 using ServiceTool.Core;
+using ServiceTool.Data.Helper;
 
 namespace ServiceTool
 {
@@ -6,24 +11,120 @@ namespace ServiceTool
     /// Edits the interrupted operation (0x220C, percent of the maximum speed, 0 to 100) or the
     /// zero-flow delay time (0x2228, 0 to 255 s), one byte each.
     /// </summary>
-    public class SetInterruptedOperation : NumberEditor
+    public class SetInterruptedOperation : ParameterEditor
     {
-        public SetInterruptedOperation(CorePump corepump, GetData getdata) : base(corepump, getdata)
+        private IContainer components = null;
+        private GroupBox groupBox1;
+        private Label lblParameter;
+        private NumericUpDown nupValue;
+        private Button btnOK;
+        private Button btnCancel;
+
+        public SetInterruptedOperation(CorePump corepump, GetData getdata)
         {
-            Text = Localization.GetAppLocalString("384");
-            Load += (s, e) =>
-            {
-                bool interrupted = CurrentParameter == 0x220C;
-                lblParameter.Text = Localization.GetAppLocalString(interrupted ? "338" : "360") + (interrupted ? " [%]:" : " [s]:");
-            };
+            this.InitializeComponent();
+            this.corePump = corepump;
+            this.getData = getdata;
+            this.btnCancel.Image = Image.FromFile(HelperMethods.GetImageDirectory() + "Img.App.FrmDflt.Delete.png");
+            this.btnOK.Image = Image.FromFile(HelperMethods.GetImageDirectory() + "Img.App.FrmDflt.OK.png");
         }
 
-        protected override int VarType { get { return 2; } }
-
-        protected override void ReadValue()
+        private void UpdateGUI()
         {
-            nupValue.Maximum = CurrentParameter == 0x220C ? 100 : 255;
-            base.ReadValue();
+            this.btnCancel.Text = Localization.GetAppLocalString("40");
+            this.btnOK.Text = Localization.GetAppLocalString("39");
+            this.Text = Localization.GetAppLocalString("384");
+            if (this.CurrentParameter == 0x220C)
+                this.lblParameter.Text = Localization.GetAppLocalString("338") + " [%]:";
+            else
+                this.lblParameter.Text = Localization.GetAppLocalString("360") + " [s]:";
+        }
+
+        private void SetInterruptedOperation_Load(object sender, EventArgs e)
+        {
+            // The texts name the parameter, which is set only after the constructor.
+            this.UpdateGUI();
+            this.nupValue.Maximum = this.CurrentParameter == 0x220C ? 100 : 255;
+            this.ReadNumber(this.nupValue, 2);
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            this.WriteNumber(this.nupValue, 2);
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.Cancel;
+            this.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+                this.components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.groupBox1 = new GroupBox();
+            this.lblParameter = new Label();
+            this.nupValue = new NumericUpDown();
+            this.btnOK = new Button();
+            this.btnCancel = new Button();
+            this.groupBox1.SuspendLayout();
+            this.nupValue.BeginInit();
+            this.SuspendLayout();
+            this.groupBox1.Controls.Add(this.lblParameter);
+            this.groupBox1.Controls.Add(this.nupValue);
+            this.groupBox1.Location = new Point(5, 10);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Size = new Size(253, 100);
+            this.groupBox1.TabIndex = 0;
+            this.groupBox1.TabStop = false;
+            this.lblParameter.Location = new Point(16, 30);
+            this.lblParameter.Name = "lblParameter";
+            this.lblParameter.Size = new Size(217, 23);
+            this.lblParameter.TabIndex = 1;
+            this.nupValue.Location = new Point(19, 58);
+            this.nupValue.TextAlign = HorizontalAlignment.Right;
+            this.nupValue.Name = "nupValue";
+            this.nupValue.Size = new Size(214, 21);
+            this.nupValue.TabIndex = 0;
+            this.btnOK.ImageAlign = ContentAlignment.TopLeft;
+            this.btnOK.Location = new Point(52, 118);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new Size(100, 26);
+            this.btnOK.TabIndex = 1;
+            this.btnOK.Text = "OK";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new EventHandler(this.btnOK_Click);
+            this.btnCancel.ImageAlign = ContentAlignment.TopLeft;
+            this.btnCancel.Location = new Point(158, 118);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new Size(100, 26);
+            this.btnCancel.TabIndex = 2;
+            this.btnCancel.Text = "Abbrechen";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+            this.BackColor = Color.LightGray;
+            this.ClientSize = new Size(263, 152);
+            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.btnCancel);
+            this.Font = new Font("Arial", 9f, FontStyle.Bold);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "SetInterruptedOperation";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Load += new EventHandler(this.SetInterruptedOperation_Load);
+            this.groupBox1.ResumeLayout(false);
+            this.nupValue.EndInit();
+            this.ResumeLayout(false);
         }
     }
 }

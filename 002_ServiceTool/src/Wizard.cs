@@ -172,14 +172,14 @@ namespace ServiceTool
             btnSend.ToolTipText = Localization.GetAppLocalString("514");
             btnReload.ToolTipText = Localization.GetAppLocalString("515");
 
-            gbAllgemein.Text = Localization.GetAppLocalString("31");
+            tpAllgemein.Text = gbAllgemein.Text = Localization.GetAppLocalString("31");
             label1.Text = Localization.GetAppLocalString("53");
             label2.Text = Localization.GetAppLocalString("52");
             label3.Text = Localization.GetAppLocalString("4");
             rbOn.Text = Localization.GetAppLocalString("147");
             rbOff.Text = Localization.GetAppLocalString("148");
 
-            gbSonstiges.Text = Localization.GetAppLocalString("308");
+            tpSonstiges.Text = gbSonstiges.Text = Localization.GetAppLocalString("308");
             label15.Text = Localization.GetAppLocalString("73");
             label12.Text = Localization.GetAppLocalString("122");
             label13.Text = Localization.GetAppLocalString("140");            
@@ -194,11 +194,11 @@ namespace ServiceTool
             rbKorrekturfrei.Text = Localization.GetAppLocalString("152");
             rbKorrekturgesperrt.Text = Localization.GetAppLocalString("151");
 
-            gbBus.Text = Localization.GetAppLocalString("309");
+            tpBus.Text = gbBus.Text = Localization.GetAppLocalString("309");
             label5.Text = Localization.GetAppLocalString("310");
             cbLocaloperation.Text = Localization.GetAppLocalString("125");
 
-            gbDP.Text = Localization.GetAppLocalString("311");
+            tpDP.Text = gbDP.Text = Localization.GetAppLocalString("311");
             label6.Text = Localization.GetAppLocalString("14");
             label8.Text = Localization.GetAppLocalString("141") + " [h]";
             rbHaupt.Text = Localization.GetAppLocalString("170");
@@ -209,12 +209,12 @@ namespace ServiceTool
             lblSSMMode.Text = Localization.GetAppLocalString("143");
             label18.Text = Localization.GetAppLocalString("338");
 
-            gbError.Text = Localization.GetAppLocalString("23");
+            tpError.Text = gbError.Text = Localization.GetAppLocalString("23");
             label17.Text = Localization.GetAppLocalString("75");
             rbHeating.Text = Localization.GetAppLocalString("156");
             rbAirCondition.Text = Localization.GetAppLocalString("157");
 
-            gbTemp.Text = dpTemp;
+            tpTemp.Text = gbTemp.Text = dpTemp;
             lbl2235.Text = Localization.GetAppLocalString("342");
             lbl2237.Text = Localization.GetAppLocalString("344");
             lbl2238.Text = Localization.GetAppLocalString("346");

@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ServiceTool.Core;
@@ -15,56 +17,134 @@ namespace ServiceTool.GUI_Forms
 
         private readonly GetData getData;
         private readonly CorePump corePump;
-        private readonly TextBox tbStart = new TextBox();
-        private readonly TextBox tbEnd = new TextBox();
-        private readonly Button btnRead = new Button();
-        private readonly ListView lvData = new ListView { View = View.Details, FullRowSelect = true };
+        private IContainer components = null;
+        private Label lblStart;
+        private TextBox tbStart;
+        private Label lblEnd;
+        private TextBox tbEnd;
+        private Button btnRead;
+        private ListView lvData;
+        private ColumnHeader chAddress;
+        private ColumnHeader chValue;
 
         public EEPROMExplorer(GetData getdata, CorePump pump)
         {
-            getData = getdata;
-            corePump = pump;
-            DialogLook.Apply(this);
-            Text = Localization.GetAppLocalString("176") + " EEPROM";
-            Controls.Add(new Label { Text = Localization.GetAppLocalString("48") + ":", Bounds = new Rectangle(12, 15, 95, 20) });
-            tbStart.SetBounds(110, 12, 70, 21);
-            Controls.Add(new Label { Text = Localization.GetAppLocalString("62") + ":", Bounds = new Rectangle(190, 15, 90, 20) });
-            tbEnd.SetBounds(283, 12, 70, 21);
-            btnRead.SetBounds(363, 10, 95, 26);
-            btnRead.Text = Localization.GetAppLocalString("176");
-            btnRead.Click += (s, e) => ReadRange();
-            lvData.SetBounds(12, 44, 446, 300);
-            lvData.Columns.Add("Address", 120);
-            lvData.Columns.Add(Localization.GetAppLocalString("9"), 200);
-            Controls.AddRange(new Control[] { tbStart, tbEnd, btnRead, lvData });
-            ClientSize = new Size(470, 356);
+            this.InitializeComponent();
+            this.UpdateGUI();
+            this.getData = getdata;
+            this.corePump = pump;
+        }
+
+        private void UpdateGUI()
+        {
+            this.Text = Localization.GetAppLocalString("176") + " EEPROM";
+            this.lblStart.Text = Localization.GetAppLocalString("48") + ":";
+            this.lblEnd.Text = Localization.GetAppLocalString("62") + ":";
+            this.btnRead.Text = Localization.GetAppLocalString("176");
+            this.chValue.Text = Localization.GetAppLocalString("9");
+        }
+
+        private void btnRead_Click(object sender, EventArgs e)
+        {
+            this.ReadRange();
         }
 
         /// <summary>Lists the words of the range typed in; a range the rule refuses shows a hint.</summary>
         public void ReadRange()
         {
             int start = 0, end = 0;
-            if (!TL_SpecialCommandHelper.CheckAddressRange(tbStart, tbEnd, ref start, ref end))
+            if (!TL_SpecialCommandHelper.CheckAddressRange(this.tbStart, this.tbEnd, ref start, ref end))
             {
                 Globals.ShowHint(Localization.GetAppLocalString("410"), Localization.GetAppLocalString("0"), "");
                 return;
             }
-            lvData.Items.Clear();
+            this.lvData.Items.Clear();
             Globals.SetBusyCursor();
             for (int address = start; address < end; address += 2)
             {
                 string error = "";
                 int errorCode = 0;
-                byte pump = (byte)corePump.InfraRedAddress;
+                byte pump = (byte)this.corePump.InfraRedAddress;
                 string text = Localization.GetAppLocalString("263");
-                if (getData.SetPumpValue(new byte[] { 0xE0, pump, 0x03, 0x26, 0x2D, 0x00, (byte)(address >> 8), (byte)address, 0xEF }, Text, ref error) >= 0)
+                if (this.getData.SetPumpValue(new byte[] { 0xE0, pump, 0x03, 0x26, 0x2D, 0x00, (byte)(address >> 8), (byte)address, 0xEF }, this.Text, ref error) >= 0)
                 {
-                    double word = getData.GetPumpValue(new byte[] { 0xE0, pump, 0x01, 0x26, 0x2D, 0x00, 0xEF }, 1, Text, ref error, EepromParameter, ref errorCode, 4);
+                    double word = this.getData.GetPumpValue(new byte[] { 0xE0, pump, 0x01, 0x26, 0x2D, 0x00, 0xEF }, 1, this.Text, ref error, EepromParameter, ref errorCode, 4);
                     if (word != -255) text = "0x" + ((int)word & 0xFFFF).ToString("X4");
                 }
-                lvData.Items.Add(new ListViewItem(new[] { "0x" + address.ToString("X4"), text }));
+                this.lvData.Items.Add(new ListViewItem(new[] { "0x" + address.ToString("X4"), text }));
             }
             Globals.ResetBusyCursor();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+                this.components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.lblStart = new Label();
+            this.tbStart = new TextBox();
+            this.lblEnd = new Label();
+            this.tbEnd = new TextBox();
+            this.btnRead = new Button();
+            this.lvData = new ListView();
+            this.chAddress = new ColumnHeader();
+            this.chValue = new ColumnHeader();
+            this.SuspendLayout();
+            this.lblStart.Location = new Point(12, 15);
+            this.lblStart.Name = "lblStart";
+            this.lblStart.Size = new Size(95, 20);
+            this.lblStart.TabIndex = 0;
+            this.tbStart.Location = new Point(110, 12);
+            this.tbStart.Name = "tbStart";
+            this.tbStart.Size = new Size(70, 21);
+            this.tbStart.TabIndex = 1;
+            this.lblEnd.Location = new Point(190, 15);
+            this.lblEnd.Name = "lblEnd";
+            this.lblEnd.Size = new Size(90, 20);
+            this.lblEnd.TabIndex = 2;
+            this.tbEnd.Location = new Point(283, 12);
+            this.tbEnd.Name = "tbEnd";
+            this.tbEnd.Size = new Size(70, 21);
+            this.tbEnd.TabIndex = 3;
+            this.btnRead.Location = new Point(363, 10);
+            this.btnRead.Name = "btnRead";
+            this.btnRead.Size = new Size(95, 26);
+            this.btnRead.TabIndex = 4;
+            this.btnRead.UseVisualStyleBackColor = true;
+            this.btnRead.Click += new EventHandler(this.btnRead_Click);
+            this.chAddress.Text = "Address";
+            this.chAddress.Width = 120;
+            this.chValue.Width = 200;
+            this.lvData.Columns.AddRange(new ColumnHeader[] { this.chAddress, this.chValue });
+            this.lvData.FullRowSelect = true;
+            this.lvData.Location = new Point(12, 44);
+            this.lvData.Name = "lvData";
+            this.lvData.Size = new Size(446, 300);
+            this.lvData.TabIndex = 5;
+            this.lvData.View = View.Details;
+            this.BackColor = Color.LightGray;
+            this.ClientSize = new Size(470, 356);
+            this.Controls.Add(this.lblStart);
+            this.Controls.Add(this.tbStart);
+            this.Controls.Add(this.lblEnd);
+            this.Controls.Add(this.tbEnd);
+            this.Controls.Add(this.btnRead);
+            this.Controls.Add(this.lvData);
+            this.Font = new Font("Arial", 9f, FontStyle.Bold);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "EEPROMExplorer";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "EEPROM";
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

@@ -1,6 +1,9 @@
+using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ServiceTool.Core;
+using ServiceTool.Data.Helper;
 
 namespace ServiceTool.GUI_Forms
 {
@@ -11,50 +14,157 @@ namespace ServiceTool.GUI_Forms
     /// </summary>
     public class SaveMask : Form
     {
-        private readonly TextBox tbAuftragsNummer = new TextBox();
-        private readonly TextBox tbName = new TextBox();
-        private readonly TextBox tbEinbaustelle = new TextBox();
-        private readonly TextBox tbBeschreibung = new TextBox();
-        private readonly Button btnOK = new Button();
-        private readonly Button btnCancel = new Button();
+        private IContainer components = null;
+        private Label lblAuftragsNummer;
+        private Label lblName;
+        private Label lblEinbaustelle;
+        private Label lblBeschreibung;
+        private TextBox tbAuftragsNummer;
+        private TextBox tbName;
+        private TextBox tbEinbaustelle;
+        private TextBox tbBeschreibung;
+        private Button btnOK;
+        private Button btnCancel;
 
         public string PumpName { get; set; }
 
         public SaveMask()
         {
-            DialogLook.Apply(this);
-            int y = 12;
-            foreach (var field in new[] { new { Id = "447", Box = tbAuftragsNummer, Text = Globals.AuftragsNummer },
-                new { Id = "64", Box = tbName, Text = Globals.Name }, new { Id = "66", Box = tbEinbaustelle, Text = Globals.Einbaustelle },
-                new { Id = "12", Box = tbBeschreibung, Text = Globals.Beschreibung } })
-            {
-                Controls.Add(new Label { Text = Localization.GetAppLocalString(field.Id) + ":", Bounds = new Rectangle(12, y + 3, 130, 20) });
-                field.Box.Bounds = new Rectangle(145, y, 220, 21);
-                field.Box.Text = field.Text;
-                Controls.Add(field.Box);
-                y += 30;
-            }
-            btnOK.SetBounds(159, y + 8, 100, 26);
-            btnCancel.SetBounds(265, y + 8, 100, 26);
-            DialogLook.Buttons(btnOK, "39", "Img.App.FrmDflt.OK.png", btnCancel);
-            btnOK.Click += (s, e) => Accept();
-            btnCancel.DialogResult = DialogResult.Cancel;
-            Controls.Add(btnOK);
-            Controls.Add(btnCancel);
-            AcceptButton = btnOK;
-            CancelButton = btnCancel;
-            ClientSize = new Size(377, y + 44);
-            Load += (s, e) => Text = Localization.GetAppLocalString("32") + ": " + PumpName;
+            this.InitializeComponent();
+            this.UpdateGUI();
+            this.tbAuftragsNummer.Text = Globals.AuftragsNummer;
+            this.tbName.Text = Globals.Name;
+            this.tbEinbaustelle.Text = Globals.Einbaustelle;
+            this.tbBeschreibung.Text = Globals.Beschreibung;
+            this.btnCancel.Image = Image.FromFile(HelperMethods.GetImageDirectory() + "Img.App.FrmDflt.Delete.png");
+            this.btnOK.Image = Image.FromFile(HelperMethods.GetImageDirectory() + "Img.App.FrmDflt.OK.png");
         }
 
-        private void Accept()
+        private void UpdateGUI()
         {
-            Globals.AuftragsNummer = tbAuftragsNummer.Text;
-            Globals.Name = tbName.Text;
-            Globals.Einbaustelle = tbEinbaustelle.Text;
-            Globals.Beschreibung = tbBeschreibung.Text;
-            DialogResult = DialogResult.OK;
-            Close();
+            this.lblAuftragsNummer.Text = Localization.GetAppLocalString("447") + ":";
+            this.lblName.Text = Localization.GetAppLocalString("64") + ":";
+            this.lblEinbaustelle.Text = Localization.GetAppLocalString("66") + ":";
+            this.lblBeschreibung.Text = Localization.GetAppLocalString("12") + ":";
+            this.btnOK.Text = Localization.GetAppLocalString("39");
+            this.btnCancel.Text = Localization.GetAppLocalString("40");
+        }
+
+        private void SaveMask_Load(object sender, EventArgs e)
+        {
+            this.Text = Localization.GetAppLocalString("32") + ": " + this.PumpName;
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            Globals.AuftragsNummer = this.tbAuftragsNummer.Text;
+            Globals.Name = this.tbName.Text;
+            Globals.Einbaustelle = this.tbEinbaustelle.Text;
+            Globals.Beschreibung = this.tbBeschreibung.Text;
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.Cancel;
+            this.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+                this.components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.lblAuftragsNummer = new Label();
+            this.lblName = new Label();
+            this.lblEinbaustelle = new Label();
+            this.lblBeschreibung = new Label();
+            this.tbAuftragsNummer = new TextBox();
+            this.tbName = new TextBox();
+            this.tbEinbaustelle = new TextBox();
+            this.tbBeschreibung = new TextBox();
+            this.btnOK = new Button();
+            this.btnCancel = new Button();
+            this.SuspendLayout();
+            this.lblAuftragsNummer.Location = new Point(12, 15);
+            this.lblAuftragsNummer.Name = "lblAuftragsNummer";
+            this.lblAuftragsNummer.Size = new Size(130, 20);
+            this.lblAuftragsNummer.TabIndex = 0;
+            this.tbAuftragsNummer.Location = new Point(145, 12);
+            this.tbAuftragsNummer.Name = "tbAuftragsNummer";
+            this.tbAuftragsNummer.Size = new Size(220, 21);
+            this.tbAuftragsNummer.TabIndex = 1;
+            this.lblName.Location = new Point(12, 45);
+            this.lblName.Name = "lblName";
+            this.lblName.Size = new Size(130, 20);
+            this.lblName.TabIndex = 2;
+            this.tbName.Location = new Point(145, 42);
+            this.tbName.Name = "tbName";
+            this.tbName.Size = new Size(220, 21);
+            this.tbName.TabIndex = 3;
+            this.lblEinbaustelle.Location = new Point(12, 75);
+            this.lblEinbaustelle.Name = "lblEinbaustelle";
+            this.lblEinbaustelle.Size = new Size(130, 20);
+            this.lblEinbaustelle.TabIndex = 4;
+            this.tbEinbaustelle.Location = new Point(145, 72);
+            this.tbEinbaustelle.Name = "tbEinbaustelle";
+            this.tbEinbaustelle.Size = new Size(220, 21);
+            this.tbEinbaustelle.TabIndex = 5;
+            this.lblBeschreibung.Location = new Point(12, 105);
+            this.lblBeschreibung.Name = "lblBeschreibung";
+            this.lblBeschreibung.Size = new Size(130, 20);
+            this.lblBeschreibung.TabIndex = 6;
+            this.tbBeschreibung.Location = new Point(145, 102);
+            this.tbBeschreibung.Name = "tbBeschreibung";
+            this.tbBeschreibung.Size = new Size(220, 21);
+            this.tbBeschreibung.TabIndex = 7;
+            this.btnOK.ImageAlign = ContentAlignment.TopLeft;
+            this.btnOK.Location = new Point(159, 140);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new Size(100, 26);
+            this.btnOK.TabIndex = 8;
+            this.btnOK.Text = "OK";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new EventHandler(this.btnOK_Click);
+            this.btnCancel.ImageAlign = ContentAlignment.TopLeft;
+            this.btnCancel.Location = new Point(265, 140);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new Size(100, 26);
+            this.btnCancel.TabIndex = 9;
+            this.btnCancel.Text = "Abbrechen";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+            this.AcceptButton = this.btnOK;
+            this.BackColor = Color.LightGray;
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new Size(377, 176);
+            this.Controls.Add(this.lblAuftragsNummer);
+            this.Controls.Add(this.tbAuftragsNummer);
+            this.Controls.Add(this.lblName);
+            this.Controls.Add(this.tbName);
+            this.Controls.Add(this.lblEinbaustelle);
+            this.Controls.Add(this.tbEinbaustelle);
+            this.Controls.Add(this.lblBeschreibung);
+            this.Controls.Add(this.tbBeschreibung);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.btnCancel);
+            this.Font = new Font("Arial", 9f, FontStyle.Bold);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "SaveMask";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "Speichern";
+            this.Load += new EventHandler(this.SaveMask_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
@@ -22,54 +23,62 @@ namespace ServiceTool.GUI_Forms
         public SlowIRSerial irSlow;
 
         private readonly Hashtable commands = new Hashtable();
-        private readonly ComboBox cbCommand = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly ListView lvCommands = new ListView { View = View.List };
-        private readonly TextBox tbAnswer = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical };
-        private readonly Button btnImport = new Button();
-        private readonly Button btnSend = new Button();
+        private IContainer components = null;
+        private Button btnImport;
+        private ComboBox cbCommand;
+        private Button btnSend;
+        private ListView lvCommands;
+        private TextBox tbAnswer;
 
         public TL_SpecialCommands()
         {
-            DialogLook.Apply(this);
-            Text = Localization.GetAppLocalString("510");
-            btnImport.Text = Localization.GetAppLocalString("71");
-            btnSend.Text = Localization.GetAppLocalString("105");
-            btnImport.SetBounds(12, 12, 120, 26);
-            cbCommand.SetBounds(138, 14, 250, 21);
-            btnSend.SetBounds(394, 12, 100, 26);
-            lvCommands.SetBounds(12, 46, 482, 120);
-            tbAnswer.SetBounds(12, 174, 482, 100);
-            btnImport.Click += (s, e) => Import();
-            btnSend.Click += (s, e) => Send();
-            lvCommands.SelectedIndexChanged += (s, e) => { if (lvCommands.SelectedIndices.Count > 0) cbCommand.SelectedIndex = lvCommands.SelectedIndices[0]; };
-            Controls.AddRange(new Control[] { btnImport, cbCommand, btnSend, lvCommands, tbAnswer });
-            ClientSize = new Size(506, 286);
+            this.InitializeComponent();
+            this.UpdateGUI();
         }
 
-        private void Import()
+        private void UpdateGUI()
         {
-            using (var dialog = new OpenFileDialog { Filter = "*.txt|*.txt|*.*|*.*" })
+            this.Text = Localization.GetAppLocalString("510");
+            this.btnImport.Text = Localization.GetAppLocalString("71");
+            this.btnSend.Text = Localization.GetAppLocalString("105");
+        }
+
+        private void btnImport_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
             {
+                dialog.Filter = "*.txt|*.txt|*.*|*.*";
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    ImportFile(dialog.FileName);
+                    this.ImportFile(dialog.FileName);
                 }
             }
+        }
+
+        private void btnSend_Click(object sender, EventArgs e)
+        {
+            this.Send();
+        }
+
+        private void lvCommands_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.lvCommands.SelectedIndices.Count > 0)
+                this.cbCommand.SelectedIndex = this.lvCommands.SelectedIndices[0];
         }
 
         /// <summary>Adds the commands of a list file to the table and both lists.</summary>
         public bool ImportFile(string fileName)
         {
-            bool read = TL_SpecialCommandHelper.LeseDateiEin(fileName, commands, cbCommand, lvCommands);
-            if (cbCommand.SelectedIndex < 0 && cbCommand.Items.Count > 0) cbCommand.SelectedIndex = 0;
+            bool read = TL_SpecialCommandHelper.LeseDateiEin(fileName, this.commands, this.cbCommand, this.lvCommands);
+            if (this.cbCommand.SelectedIndex < 0 && this.cbCommand.Items.Count > 0) this.cbCommand.SelectedIndex = 0;
             return read;
         }
 
         /// <summary>Sends the chosen command and shows the pump's answer, or why there is none.</summary>
         public void Send()
         {
-            if (cbCommand.SelectedItem == null) return;
-            string[] hex = ((string)cbCommand.SelectedItem).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (this.cbCommand.SelectedItem == null) return;
+            string[] hex = ((string)this.cbCommand.SelectedItem).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             byte[] frame = new byte[hex.Length];
             for (int i = 0; i < hex.Length; i++)
             {
@@ -77,10 +86,76 @@ namespace ServiceTool.GUI_Forms
             }
             byte[] answer = new byte[36];
             uint result = 0;
-            int code = irSlow.ReadValue(frame, ref answer, ref result, corePump.IrLowRegelart);
-            tbAnswer.AppendText("> " + cbCommand.SelectedItem + "\r\n< " +
+            int code = this.irSlow.ReadValue(frame, ref answer, ref result, this.corePump.IrLowRegelart);
+            this.tbAnswer.AppendText("> " + this.cbCommand.SelectedItem + "\r\n< " +
                 (code < 0 ? ErrorDecoding.GetCommunicationErrors(code, (int)result) : result.ToString()) + "\r\n");
-            OnDataTransfered?.Invoke();
+            if (this.OnDataTransfered != null)
+                this.OnDataTransfered();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+                this.components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.btnImport = new Button();
+            this.cbCommand = new ComboBox();
+            this.btnSend = new Button();
+            this.lvCommands = new ListView();
+            this.tbAnswer = new TextBox();
+            this.SuspendLayout();
+            this.btnImport.Location = new Point(12, 12);
+            this.btnImport.Name = "btnImport";
+            this.btnImport.Size = new Size(120, 26);
+            this.btnImport.TabIndex = 0;
+            this.btnImport.UseVisualStyleBackColor = true;
+            this.btnImport.Click += new EventHandler(this.btnImport_Click);
+            this.cbCommand.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cbCommand.Location = new Point(138, 14);
+            this.cbCommand.Name = "cbCommand";
+            this.cbCommand.Size = new Size(250, 21);
+            this.cbCommand.TabIndex = 1;
+            this.btnSend.Location = new Point(394, 12);
+            this.btnSend.Name = "btnSend";
+            this.btnSend.Size = new Size(100, 26);
+            this.btnSend.TabIndex = 2;
+            this.btnSend.UseVisualStyleBackColor = true;
+            this.btnSend.Click += new EventHandler(this.btnSend_Click);
+            this.lvCommands.Location = new Point(12, 46);
+            this.lvCommands.Name = "lvCommands";
+            this.lvCommands.Size = new Size(482, 120);
+            this.lvCommands.TabIndex = 3;
+            this.lvCommands.View = View.List;
+            this.lvCommands.SelectedIndexChanged += new EventHandler(this.lvCommands_SelectedIndexChanged);
+            this.tbAnswer.Location = new Point(12, 174);
+            this.tbAnswer.Multiline = true;
+            this.tbAnswer.Name = "tbAnswer";
+            this.tbAnswer.ReadOnly = true;
+            this.tbAnswer.ScrollBars = ScrollBars.Vertical;
+            this.tbAnswer.Size = new Size(482, 100);
+            this.tbAnswer.TabIndex = 4;
+            this.BackColor = Color.LightGray;
+            this.ClientSize = new Size(506, 286);
+            this.Controls.Add(this.btnImport);
+            this.Controls.Add(this.cbCommand);
+            this.Controls.Add(this.btnSend);
+            this.Controls.Add(this.lvCommands);
+            this.Controls.Add(this.tbAnswer);
+            this.Font = new Font("Arial", 9f, FontStyle.Bold);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "TL_SpecialCommands";
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "TL";
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }
