@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using ServiceTool.Core;
 
@@ -55,6 +56,13 @@ namespace ServiceTool
             Parameter p = new Parameter();
             WizardHelper.AddData2Parameter(p, CurrentParameter, 0x03, -1, CurrentParameterSubindex, unchecked((int)(uint)value.Value), varType);
             Write(WizardHelper.GetControlParameterData(p, (byte)corePump.InfraRedAddress));
+        }
+
+        /// <summary>Closes without writing.</summary>
+        protected void btnCancel_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+            Close();
         }
 
         /// <summary>Sends a write frame and closes with OK when the pump took it.</summary>

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ServiceTool.Core;
@@ -10,7 +9,6 @@ namespace ServiceTool
     /// <summary>Edits the equipment number (0x2602, master or slave by subindex), four bytes.</summary>
     public class SetEquipmentNUmber : ParameterEditor
     {
-        private IContainer components = null;
         private GroupBox groupBox1;
         private Label lblParameter;
         private NumericUpDown nupValue;
@@ -42,19 +40,6 @@ namespace ServiceTool
         private void btnOK_Click(object sender, EventArgs e)
         {
             this.WriteNumber(this.nupValue, 5);
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.DialogResult = DialogResult.Cancel;
-            this.Close();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && this.components != null)
-                this.components.Dispose();
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
@@ -17,7 +16,6 @@ namespace ServiceTool
         /// <summary>At most this many characters fit the stick's 64-byte reply.</summary>
         public const int MaxLength = 24;
 
-        private IContainer components = null;
         private GroupBox groupBox1;
         private Label lblParameter;
         private TextBox tbValue;
@@ -50,19 +48,6 @@ namespace ServiceTool
         private void btnOK_Click(object sender, EventArgs e)
         {
             this.Write(this.Frame(0x03, Encoding.Unicode.GetBytes(this.tbValue.Text)));
-        }
-
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            this.DialogResult = DialogResult.Cancel;
-            this.Close();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && this.components != null)
-                this.components.Dispose();
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

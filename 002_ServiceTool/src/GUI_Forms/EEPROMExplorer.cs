@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ServiceTool.Core;
@@ -17,7 +16,6 @@ namespace ServiceTool.GUI_Forms
 
         private readonly GetData getData;
         private readonly CorePump corePump;
-        private IContainer components = null;
         private Label lblStart;
         private TextBox tbStart;
         private Label lblEnd;
@@ -74,13 +72,6 @@ namespace ServiceTool.GUI_Forms
                 this.lvData.Items.Add(new ListViewItem(new[] { "0x" + address.ToString("X4"), text }));
             }
             Globals.ResetBusyCursor();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && this.components != null)
-                this.components.Dispose();
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

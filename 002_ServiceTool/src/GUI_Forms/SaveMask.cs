@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ServiceTool.Core;
@@ -14,7 +13,6 @@ namespace ServiceTool.GUI_Forms
     /// </summary>
     public class SaveMask : Form
     {
-        private IContainer components = null;
         private Label lblAuftragsNummer;
         private Label lblName;
         private Label lblEinbaustelle;
@@ -69,13 +67,6 @@ namespace ServiceTool.GUI_Forms
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && this.components != null)
-                this.components.Dispose();
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ServiceTool.Core;
@@ -15,7 +14,6 @@ namespace ServiceTool.GUI_Forms
     /// </summary>
     public class SaveOptionsExplorer : Form
     {
-        private IContainer components = null;
         private Label lblLanguage;
         private ComboBox cbLanguage;
         private Label lblUnits;
@@ -125,13 +123,6 @@ namespace ServiceTool.GUI_Forms
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && this.components != null)
-                this.components.Dispose();
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

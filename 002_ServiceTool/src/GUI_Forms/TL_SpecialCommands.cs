@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
@@ -23,7 +22,6 @@ namespace ServiceTool.GUI_Forms
         public SlowIRSerial irSlow;
 
         private readonly Hashtable commands = new Hashtable();
-        private IContainer components = null;
         private Button btnImport;
         private ComboBox cbCommand;
         private Button btnSend;
@@ -91,13 +89,6 @@ namespace ServiceTool.GUI_Forms
                 (code < 0 ? ErrorDecoding.GetCommunicationErrors(code, (int)result) : result.ToString()) + "\r\n");
             if (this.OnDataTransfered != null)
                 this.OnDataTransfered();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && this.components != null)
-                this.components.Dispose();
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
