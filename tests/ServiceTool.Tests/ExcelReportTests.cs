@@ -42,6 +42,7 @@ namespace ServiceTool.Tests
             Assert.Equal("Stratos", sheet.GetRow(13).GetCell(0).StringCellValue);
             Assert.Equal(Localization.GetAppLocalString("52"), sheet.GetRow(14).GetCell(0).StringCellValue);
             Assert.Equal(2, book.GetAllPictures().Count);
+            Assert.Contains(((HSSFPatriarch)sheet.DrawingPatriarch).Children.OfType<HSSFPicture>(), p => ((HSSFClientAnchor)p.Anchor).Row1 == 18);
             Settings.Default.SaveFilePath = "";
             Directory.Delete(dir, true);
         }

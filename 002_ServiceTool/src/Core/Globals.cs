@@ -18,7 +18,7 @@ namespace ServiceTool.Core
         public enum ConversionUnits { Celsius = 0, American = 1 }
 
         /// <summary>High bytes and full numbers of CAN parameters the pump explorer treats specially.</summary>
-        public enum CanParameter { CANADRESSE = 0x24, PUMPE_LAUFZEITEN = 0x26F1, PUMPE_SPERRZEITEN = 0x26F2, SOFTWARE = 0x26F0 }
+        public enum CanParameter { CANADRESSE = 0x24, PUMPE_LAUFZEITEN = 0x26F2, PUMPE_SPERRZEITEN = 0x26F1, SOFTWARE = 0x26F0 }
 
         /// <summary>Low bytes under CanParameter.CANADRESSE: 0x2400 pump address, 0x2418 IF-module address.</summary>
         public enum CanAdresse { ADRESSE_PUMPE = 0x00, ADRESSE_MODUL = 0x18 }

@@ -240,7 +240,7 @@ namespace ServiceTool.Core
             pictureTimesNewRoman.LineStyle = NPOI.SS.UserModel.LineStyle.None;
 
 
-            HSSFClientAnchor ainchorGraphic = new HSSFClientAnchor(0, 0, 0, 255, 0, 18, 6, 3);
+            HSSFClientAnchor ainchorGraphic = new HSSFClientAnchor(0, 0, 0, 255, 0, 18, 6, 21);
             ainchorGraphic.AnchorType = NPOI.SS.UserModel.AnchorType.MoveDontResize;
             HSSFPicture pictureGraphic = (HSSFPicture)patriarch.CreatePicture(ainchorGraphic, LoadImage(_hssfworkbook, imageStream));
             pictureGraphic.LineStyle = NPOI.SS.UserModel.LineStyle.DashDotGel;
