@@ -46,7 +46,7 @@ namespace ServiceTool
             double number = getData.GetPumpValue(Frame(0x01, new byte[0]), 1, Text, ref error, 0, ref errorCode, varType);
             if (number != -255)
             {
-                value.Value = System.Math.Max(value.Minimum, System.Math.Min(value.Maximum, (decimal)number));
+                value.Value = Math.Max(value.Minimum, Math.Min(value.Maximum, (decimal)number));
             }
         }
 

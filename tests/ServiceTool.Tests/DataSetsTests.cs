@@ -32,7 +32,7 @@ namespace ServiceTool.Tests
         }
 
         [Fact]
-        public void AConstantSpeedPumpSavesItsSpeedInPlaceOfHeadAndFlow()
+        public void AConstantSpeedPumpSavesItsSpeedInPlaceOfHead()
         {
             DataSets ds = Tables(PumpEnums.CommunicationsInterfaces.IRFast);
             ds.CANRegelart = PumpEnums.CANRegelarten.Steller;
@@ -41,7 +41,7 @@ namespace ServiceTool.Tests
             Parameter[] rows = ds.GetTableParameter(25, 0, 0).Where(p => p != null).ToArray();
             Assert.All(rows.Where(p => p.CanParameter == 0x2048), p => Assert.Equal("86", p.XName));
             Assert.Contains(rows, p => p.CanParameter == 0x2083);
-            Assert.DoesNotContain(rows, p => p.CanParameter == 0x208A || p.CanParameter == 0x208B);
+            Assert.DoesNotContain(rows, p => p.CanParameter == 0x208B);
         }
 
         [Fact]

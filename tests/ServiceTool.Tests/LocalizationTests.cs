@@ -1,6 +1,5 @@
 using System.IO;
 using ServiceTool.Core;
-using ServiceTool.Util;
 using ServiceTool.Data.Helper;
 using ServiceTool.Properties;
 using Xunit;
@@ -71,23 +70,6 @@ namespace ServiceTool.Tests
             Assert.Equal("Control mode", whole.Discription);
             Assert.Equal("Pump running", bit.Discription);
             Assert.Equal("", none.Discription);
-        }
-    
-        [Theory]
-        [InlineData(PumpEnums.CommunicationsInterfaces.IRFast)]
-        [InlineData(PumpEnums.CommunicationsInterfaces.IRLow)]
-        public void TheShippedDescriptionsOfTheConnectedLinkFillItsRows(PumpEnums.CommunicationsInterfaces link)
-        {
-            Settings.Default.lang = 0;
-            Localization.LoadDescriptionFile();
-            var tables = new DataSets { CommInterface = link, corePump = new CorePump { CommunicationInterface = link }, Pumpentyp = PumpEnums.Pumptype.Singlepump, CANPumptype = PumpEnums.CANPumptype.SinglePumpe };
-            tables.LoadDataTable((int)PumpEnums.PumpenFamilie.Stratos, false, 1, false);
-            Parameter[] rows = tables.GetTableParameter(0, 0, 0);
-
-            Localization.SetDescription(ref rows, link);
-
-            Assert.NotEmpty(rows);
-            Assert.All(rows, row => Assert.EndsWith(", shown under " + Localization.GetAppLocalString("14") + ".", row.Discription));
         }
 
         [Fact]

@@ -42,6 +42,71 @@ namespace ServiceTool.Tests
             return pumps.Items.Count;
         }
 
+        /// <summary>Opens the window on a stand-in line, lets the line be set up first, connects the pump at the index and runs the job.</summary>
+        private static void Connected(int pump, System.Action<ServiceToolForm, PumpLine> job, System.Action<PumpLine> before = null)
+        {
+            Localization.LoadDescriptionFile();
+            using (var line = new PumpLine())
+            {
+                before?.Invoke(line);
+                PumpStandIn.StandIn.Register(line.ToolEnd);
+                try
+                {
+                    using (var form = new ServiceToolForm())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        Connect(form, pump);
+                        try
+                        {
+                            job(form, line);
+                        }
+                        finally
+                        {
+                            form.Close();
+                        }
+                    }
+                }
+                finally
+                {
+                    PumpStandIn.StandIn.Unregister();
+                }
+            }
+        }
+
+        /// <summary>Clicks the tree node with the text as the user does and returns the value list.</summary>
+        private static ListView Show(ServiceToolForm form, string node)
+        {
+            TreeNode[] nodes = All(form).OfType<TreeView>().First().Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).ToArray();
+            Call(form, "MOperationExplorerSwitchNode", nodes.First(n => n.Text == node).Tag, node);
+            return All(form).OfType<ListViewEx>().Single();
+        }
+
+        private static string Value(ListView list, string row)
+        {
+            return list.Items.Cast<ListViewItem>().First(i => i.Text == row).SubItems[1].Text;
+        }
+
+        /// <summary>Clicks the row as the user does; then, where a menu opens, its item with the text of that id.</summary>
+        private static void Click(ServiceToolForm form, string row, string item = null)
+        {
+            PumpExplorer explorer = All(form).OfType<DockPanel>().Single().Contents.OfType<PumpExplorer>().Single();
+            ListView list = All(form).OfType<ListViewEx>().Single();
+            ListViewItem target = list.Items.Cast<ListViewItem>().First(i => i.Text == row);
+            target.Focused = target.Selected = true;
+            Call(explorer, "lvNodeData_MouseClick", list, new MouseEventArgs(MouseButtons.Left, 1, target.Bounds.X + 5, target.Bounds.Y + 5, 0));
+            if (item == null) return;
+            var menu = (ContextMenuStrip)typeof(PumpExplorer).GetField("cmMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(explorer);
+            menu.Items.Cast<ToolStripItem>().First(i => i.Text == Localization.GetAppLocalString(item)).PerformClick();
+            menu.Close();
+        }
+
+        /// <summary>A fast write frame straight into the stand-in's memory.</summary>
+        private static void Poke(PumpLine line, int id, int sub, params byte[] value)
+        {
+            line.StandIn.Answer(new byte[] { 0xE0, 0x00, 0x03, (byte)(id >> 8), (byte)id, (byte)sub }.Concat(value).Concat(new byte[] { 0xEF }).ToArray());
+        }
+
         [Fact]
         public void WithoutAStickTheWindowOpensWithTheConnectViewDockedAndCloses()
         {
@@ -120,6 +185,107 @@ namespace ServiceTool.Tests
                     PumpStandIn.StandIn.Unregister();
                 }
             }
+        }
+
+        [Fact]
+        public void TerminateClearsTheFoundPumpsAndEndsTheConnection()
+        {
+            using (var line = new PumpLine())
+            {
+                PumpStandIn.StandIn.Register(line.ToolEnd);
+                try
+                {
+                    using (var form = new ServiceToolForm())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        ConnectControl connect = All(form).OfType<ConnectControl>().Single();
+                        ToolStripItem[] buttons = All(connect).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).ToArray();
+                        ((ToolStripSplitButton)buttons.First(b => b is ToolStripSplitButton)).PerformButtonClick();
+                        ListView pumps = All(connect).OfType<ListView>().Single();
+                        Assert.Equal(2, pumps.Items.Count);
+
+                        buttons.First(b => b.Name == "tsBtnTerminate").PerformClick();
+
+                        Assert.Empty(pumps.Items);
+                        Assert.StartsWith(Localization.GetAppLocalString("2") + ".", All(connect).OfType<StatusStrip>().Single().Items["lblConnected"].Text);
+                        form.Close();
+                    }
+                }
+                finally
+                {
+                    PumpStandIn.StandIn.Unregister();
+                }
+            }
+        }
+
+        [Fact]
+        public void RefreshShowsAValueThePumpChanged()
+        {
+            Connected(0, (form, line) =>
+            {
+                ListView values = Show(form, Localization.GetAppLocalString("14"));
+                Poke(line, 0x2048, 0, 0x18, 0x6A);
+
+                form.btnCycleScan.PerformButtonClick();
+
+                Assert.StartsWith("2500", Value(values, "N set"));
+            });
+        }
+
+        [Fact]
+        public void ThePumpIsSwitchedOffAndOnFromTheStatusList()
+        {
+            Connected(0, (form, line) =>
+            {
+                ListView status = Show(form, "Status");
+
+                Click(form, "Pump", "148");
+                Assert.Equal(Localization.GetAppLocalString("148"), Value(status, "Pump"));
+                Click(form, "Pump", "147");
+                Assert.Equal(Localization.GetAppLocalString("147"), Value(status, "Pump"));
+            });
+        }
+
+        [Fact]
+        public void APumpErrorShowsInStatusAndTheAcknowledgeClearsIt()
+        {
+            Connected(0, (form, line) =>
+            {
+                Assert.StartsWith("E10", Value(Show(form, "Status"), "Error"));
+
+                Show(form, "Error");
+                Click(form, "Error status", "174");
+
+                Assert.StartsWith("E0,", Value(Show(form, "Status"), "Error"));
+            }, line => Poke(line, 0x20C1, 0, 0x00, 0x0A));
+        }
+
+        [Fact]
+        public void TheWindingTestShowsTheResultReadAfterItsCountdown()
+        {
+            Connected(0, (form, line) =>
+            {
+                ListView service = Show(form, "Service data");
+
+                Click(form, "Winding test");
+
+                Assert.Equal(Localization.GetAppLocalString("242"), Value(service, "Winding test"));
+            });
+        }
+
+        [Fact]
+        public void ATwinPumpsMemberIsLockedAndFreedFromTheStatusList()
+        {
+            Connected(0, (form, line) =>
+            {
+                ListView status = Show(form, "Status");
+
+                Click(form, "Slave", "151");
+                Assert.Equal(Localization.GetAppLocalString("151"), Value(status, "Slave"));
+                Click(form, "Slave", "152");
+                Assert.Equal(Localization.GetAppLocalString("152"), Value(status, "Slave"));
+            }, line => Poke(line, 0x206E, 0, 0x02));
         }
     }
 }

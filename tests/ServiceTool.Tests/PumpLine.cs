@@ -20,6 +20,7 @@ namespace ServiceTool.Tests
 
         public string ToolEnd { get { return Path.Combine(dir, "ttyTOOL"); } }
         public string DeviceEnd { get { return Path.Combine(dir, "ttyDEV"); } }
+        public PumpStandIn.StandIn StandIn { get { return standIn; } }
         public SerialInterface.SerialPort Port { get; private set; }
         public CorePump Pump { get; private set; }
         public FastIRSerial Fast { get; private set; }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ServiceTool.Core;
+using ServiceTool.GUI_Forms;
 using ServiceTool.Util;
 using Xunit;
 
@@ -147,6 +148,86 @@ namespace ServiceTool.Tests
                     Assert.Equal(100m, editor.Controls.OfType<GroupBox>().Single().Controls.OfType<NumericUpDown>().Single().Value);
                 }
             }
+        }
+
+        private static Button Ok(Form dialog)
+        {
+            return dialog.Controls.OfType<Button>().First(b => b.Text == Localization.GetAppLocalString("39"));
+        }
+
+        [Fact]
+        public void TheCanDialogWritesTheAddressAndHoldsTheModuleAddressAtThePumpsLimit()
+        {
+            Localization.LoadDescriptionFile();
+            using (var line = new PumpLine().Open())
+            {
+                using (var dialog = new SetCANAddress(line.Pump, line.Data) { CurrentParameter = 9216 })
+                {
+                    dialog.Show();
+                    Application.DoEvents();
+                    dialog.Controls.OfType<GroupBox>().Single().Controls.OfType<NumericUpDown>().Single().Value = 42;
+                    Ok(dialog).PerformClick();
+                }
+                Assert.Equal(42, Read(line, 0x2400, 0, 1));
+
+                line.StandIn.Answer(new byte[] { 0xE0, 0x00, 0x03, 0x24, 0x18, 0x01, 0xC8, 0xEF });
+                using (var dialog = new SetCANAddress(line.Pump, line.Data) { CurrentParameter = 9240 })
+                {
+                    dialog.Show();
+                    Application.DoEvents();
+
+                    Assert.Equal(126m, dialog.Controls.OfType<GroupBox>().Single().Controls.OfType<NumericUpDown>().Single().Value);
+                }
+            }
+        }
+
+        [Fact]
+        public void ThePidDialogNamesItsParameterAndWritesTheValueRead()
+        {
+            Localization.LoadDescriptionFile();
+            using (var line = new PumpLine().Open())
+            using (var dialog = new SetPIDParameters(line.Pump, line.Data) { CurrentParameter = 0x2212 })
+            {
+                dialog.Show();
+                Application.DoEvents();
+                Control[] box = dialog.Controls.OfType<GroupBox>().Single().Controls.Cast<Control>().ToArray();
+                Assert.Contains(box, c => c.Text == Localization.GetAppLocalString("387") + ":");
+
+                box.OfType<NumericUpDown>().Single().Value = 1500;
+                Ok(dialog).PerformClick();
+
+                Assert.Equal(1500, Read(line, 0x2212, 0));
+            }
+        }
+
+        [Fact]
+        public void ACommandFromAnImportedListIsSentAndThePumpsAnswerShown()
+        {
+            Localization.LoadDescriptionFile();
+            string list = Path.GetTempFileName();
+            File.WriteAllText(list, "T medium#E1 40 3E 00 EF\r\n");
+            using (var line = new PumpLine().Open())
+            using (var dialog = new TL_SpecialCommands { corePump = line.Pump, irSlow = line.Slow })
+            using (var pick = new Timer { Interval = 200 })
+            {
+                dialog.Show();
+                pick.Tick += (s, e) =>
+                {
+                    Form open = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                    if (open == null) return;
+                    pick.Stop();
+                    Control[] parts = open.Controls.Cast<Control>().ToArray();
+                    parts.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = list;
+                    parts.OfType<Button>().First(b => b.DialogResult == DialogResult.None && b.Text == "Open").PerformClick();
+                };
+                pick.Start();
+                dialog.Controls.OfType<Button>().First(b => b.Text == Localization.GetAppLocalString("71")).PerformClick();
+
+                dialog.Controls.OfType<Button>().First(b => b.Text == Localization.GetAppLocalString("105")).PerformClick();
+
+                Assert.EndsWith("< 60\r\n", dialog.Controls.OfType<TextBox>().Single().Text);
+            }
+            File.Delete(list);
         }
     }
 }

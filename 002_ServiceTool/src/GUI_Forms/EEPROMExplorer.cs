@@ -44,12 +44,6 @@ namespace ServiceTool.GUI_Forms
 
         private void btnRead_Click(object sender, EventArgs e)
         {
-            this.ReadRange();
-        }
-
-        /// <summary>Lists the words of the range typed in; a range the rule refuses shows a hint.</summary>
-        public void ReadRange()
-        {
             int start = 0, end = 0;
             if (!TL_SpecialCommandHelper.CheckAddressRange(this.tbStart, this.tbEnd, ref start, ref end))
             {

@@ -88,8 +88,7 @@ namespace ServiceTool.GUI_Forms
             this.lblStickVersion.Text = Globals.StickSoftwareVersion > 0 ? "SW. " + (Globals.StickSoftwareVersion >> 8) + "." + (Globals.StickSoftwareVersion & 0xFF).ToString("00") : Localization.GetAppLocalString("2");
         }
 
-        /// <summary>Stores what the dialog shows and reloads the texts in the chosen language.</summary>
-        public void Save()
+        private void btnSave_Click(object sender, EventArgs e)
         {
             if (this.cbLanguage.SelectedIndex >= 0)
                 Settings.Default.lang = this.cbLanguage.SelectedIndex;
@@ -110,11 +109,6 @@ namespace ServiceTool.GUI_Forms
             SaveOptionsExplorerHelper.SerializeFirmInfo(HelperMethods.GetFirmInfoPath());
 
             Localization.LoadDescriptionFile();
-        }
-
-        private void btnSave_Click(object sender, EventArgs e)
-        {
-            this.Save();
             this.DialogResult = DialogResult.OK;
             this.Close();
         }

@@ -48,32 +48,13 @@ namespace ServiceTool.GUI_Forms
                 dialog.Filter = "*.txt|*.txt|*.*|*.*";
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    this.ImportFile(dialog.FileName);
+                    TL_SpecialCommandHelper.LeseDateiEin(dialog.FileName, this.commands, this.cbCommand, this.lvCommands);
+                    if (this.cbCommand.SelectedIndex < 0 && this.cbCommand.Items.Count > 0) this.cbCommand.SelectedIndex = 0;
                 }
             }
         }
 
         private void btnSend_Click(object sender, EventArgs e)
-        {
-            this.Send();
-        }
-
-        private void lvCommands_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            if (this.lvCommands.SelectedIndices.Count > 0)
-                this.cbCommand.SelectedIndex = this.lvCommands.SelectedIndices[0];
-        }
-
-        /// <summary>Adds the commands of a list file to the table and both lists.</summary>
-        public bool ImportFile(string fileName)
-        {
-            bool read = TL_SpecialCommandHelper.LeseDateiEin(fileName, this.commands, this.cbCommand, this.lvCommands);
-            if (this.cbCommand.SelectedIndex < 0 && this.cbCommand.Items.Count > 0) this.cbCommand.SelectedIndex = 0;
-            return read;
-        }
-
-        /// <summary>Sends the chosen command and shows the pump's answer, or why there is none.</summary>
-        public void Send()
         {
             if (this.cbCommand.SelectedItem == null) return;
             string[] hex = ((string)this.cbCommand.SelectedItem).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -89,6 +70,12 @@ namespace ServiceTool.GUI_Forms
                 (code < 0 ? ErrorDecoding.GetCommunicationErrors(code, (int)result) : result.ToString()) + "\r\n");
             if (this.OnDataTransfered != null)
                 this.OnDataTransfered();
+        }
+
+        private void lvCommands_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.lvCommands.SelectedIndices.Count > 0)
+                this.cbCommand.SelectedIndex = this.lvCommands.SelectedIndices[0];
         }
 
         private void InitializeComponent()
