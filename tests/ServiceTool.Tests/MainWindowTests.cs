@@ -42,10 +42,9 @@ namespace ServiceTool.Tests
             return pumps.Items.Count;
         }
 
-        /// <summary>Opens the window on a stand-in line, lets the line be set up first, connects the pump at the index and runs the job.</summary>
-        private static void Connected(int pump, System.Action<ServiceToolForm, PumpLine> job, System.Action<PumpLine> before = null)
+        /// <summary>Opens the window on a stand-in line registered as the stick, lets the line be set up first, runs the job and closes the window.</summary>
+        private static void OnStick(System.Action<ServiceToolForm, PumpLine> job, System.Action<PumpLine> before = null)
         {
-            Localization.LoadDescriptionFile();
             using (var line = new PumpLine())
             {
                 before?.Invoke(line);
@@ -56,7 +55,6 @@ namespace ServiceTool.Tests
                     {
                         form.Show();
                         Application.DoEvents();
-                        Connect(form, pump);
                         try
                         {
                             job(form, line);
@@ -72,6 +70,17 @@ namespace ServiceTool.Tests
                     PumpStandIn.StandIn.Unregister();
                 }
             }
+        }
+
+        /// <summary>As OnStick, with the pump at the index connected before the job.</summary>
+        private static void Connected(int pump, System.Action<ServiceToolForm, PumpLine> job, System.Action<PumpLine> before = null)
+        {
+            Localization.LoadDescriptionFile();
+            OnStick((form, line) =>
+            {
+                Connect(form, pump);
+                job(form, line);
+            }, before);
         }
 
         /// <summary>Clicks the tree node with the text as the user does and returns the value list.</summary>
@@ -127,96 +136,51 @@ namespace ServiceTool.Tests
         [Fact]
         public void TheStickIsFoundAPumpConnectedAndATreeNodeFilledWithItsValues()
         {
-            using (var line = new PumpLine())
+            OnStick((form, line) =>
             {
-                PumpStandIn.StandIn.Register(line.ToolEnd);
-                try
-                {
-                    using (var form = new ServiceToolForm())
-                    {
-                        form.Show();
-                        Application.DoEvents();
-                        Assert.True(Globals.DongleInserted);
+                Assert.True(Globals.DongleInserted);
 
-                        Assert.Equal(2, Connect(form, 0));
-                        Assert.True(Globals.IrFastPumps == 1 && Globals.IrSlowPumps == 1);
-                        Assert.Contains(All(form).OfType<DockPanel>().Single().Contents, c => c is OperationExplorer);
+                Assert.Equal(2, Connect(form, 0));
+                Assert.True(Globals.IrFastPumps == 1 && Globals.IrSlowPumps == 1);
+                Assert.Contains(All(form).OfType<DockPanel>().Single().Contents, c => c is OperationExplorer);
 
-                        Call(form, "MOperationExplorerSwitchNode", new TreeNodeData(0, 1), "");
-                        ListView values = All(form).OfType<ListViewEx>().Single();
-                        Assert.Contains(values.Items.Cast<ListViewItem>(), row => row.SubItems.Count > 1 && row.SubItems[1].Text.StartsWith("2000"));
-                        form.Close();
-                    }
-                }
-                finally
-                {
-                    PumpStandIn.StandIn.Unregister();
-                }
-            }
+                Call(form, "MOperationExplorerSwitchNode", new TreeNodeData(0, 1), "");
+                ListView values = All(form).OfType<ListViewEx>().Single();
+                Assert.Contains(values.Items.Cast<ListViewItem>(), row => row.SubItems.Count > 1 && row.SubItems[1].Text.StartsWith("2000"));
+            });
         }
     
         [Fact]
         public void TheSlowPumpShowsItsOwnIdentityAndDescriptionsWhenAFastPumpIsFoundToo()
         {
-            Localization.LoadDescriptionFile();
-            using (var line = new PumpLine())
+            Connected(1, (form, line) =>
             {
-                PumpStandIn.StandIn.Register(line.ToolEnd);
-                try
-                {
-                    using (var form = new ServiceToolForm())
-                    {
-                        form.Show();
-                        Application.DoEvents();
-                        Connect(form, 1);
-
-                        Assert.Equal(1, Globals.IrFastPumps);
-                        string status = All(form).OfType<StatusStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == "toolStripStatusLabelMain").Text;
-                        Assert.StartsWith(Localization.GetAppLocalString("3") + ": Stratos", status);
-                        Assert.DoesNotContain(Localization.GetAppLocalString("67"), status);
-                        Call(form, "MOperationExplorerSwitchNode", new TreeNodeData(0, 1), "");
-                        ListView values = All(form).OfType<ListViewEx>().Single();
-                        Assert.Contains(values.Items.Cast<ListViewItem>(), row => row.SubItems.Count > 2 && row.SubItems[2].Text.EndsWith(Localization.GetAppLocalString("14") + "."));
-                        form.Close();
-                    }
-                }
-                finally
-                {
-                    PumpStandIn.StandIn.Unregister();
-                }
-            }
+                Assert.Equal(1, Globals.IrFastPumps);
+                string status = All(form).OfType<StatusStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == "toolStripStatusLabelMain").Text;
+                Assert.StartsWith(Localization.GetAppLocalString("3") + ": Stratos", status);
+                Assert.DoesNotContain(Localization.GetAppLocalString("67"), status);
+                Call(form, "MOperationExplorerSwitchNode", new TreeNodeData(0, 1), "");
+                ListView values = All(form).OfType<ListViewEx>().Single();
+                Assert.Contains(values.Items.Cast<ListViewItem>(), row => row.SubItems.Count > 2 && row.SubItems[2].Text.EndsWith(Localization.GetAppLocalString("14") + "."));
+            });
         }
 
         [Fact]
         public void TerminateClearsTheFoundPumpsAndEndsTheConnection()
         {
-            using (var line = new PumpLine())
+            OnStick((form, line) =>
             {
-                PumpStandIn.StandIn.Register(line.ToolEnd);
-                try
-                {
-                    using (var form = new ServiceToolForm())
-                    {
-                        form.Show();
-                        Application.DoEvents();
-                        ConnectControl connect = All(form).OfType<ConnectControl>().Single();
-                        ToolStripItem[] buttons = All(connect).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).ToArray();
-                        ((ToolStripSplitButton)buttons.First(b => b is ToolStripSplitButton)).PerformButtonClick();
-                        ListView pumps = All(connect).OfType<ListView>().Single();
-                        Assert.Equal(2, pumps.Items.Count);
+                ConnectControl connect = All(form).OfType<ConnectControl>().Single();
+                ToolStripItem[] buttons = All(connect).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).ToArray();
+                ((ToolStripSplitButton)buttons.First(b => b is ToolStripSplitButton)).PerformButtonClick();
+                ListView pumps = All(connect).OfType<ListView>().Single();
+                Assert.Equal(2, pumps.Items.Count);
 
-                        buttons.First(b => b.Name == "tsBtnTerminate").PerformClick();
+                buttons.First(b => b.Name == "tsBtnTerminate").PerformClick();
 
-                        Assert.Empty(pumps.Items);
-                        Assert.StartsWith(Localization.GetAppLocalString("2") + ".", All(connect).OfType<StatusStrip>().Single().Items["lblConnected"].Text);
-                        form.Close();
-                    }
-                }
-                finally
-                {
-                    PumpStandIn.StandIn.Unregister();
-                }
-            }
+                Assert.Empty(pumps.Items);
+                Assert.StartsWith(Localization.GetAppLocalString("2") + ".", All(connect).OfType<StatusStrip>().Single().Items["lblConnected"].Text);
+            });
         }
 
         [Fact]
