@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
+using ServiceTool.Data.Helper;
 using ServiceTool.GUI_Forms;
 using ServiceTool.SerialInterface;
 using Xunit;
@@ -40,6 +41,7 @@ namespace ServiceTool.Tests
         public void TheShippedImagePassesTheUpdateCheckAndAChangedCopyFailsIt()
         {
             Localization.LoadDescriptionFile();
+            HelperMethods.GetSettingsDirectory(); // the window makes the settings folder at start; the check writes its working copy there
             string image = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataIn", "Flash", "IR-Stick.Flash.2.0.1.bin");
             byte[] shipped = File.ReadAllBytes(image);
 
