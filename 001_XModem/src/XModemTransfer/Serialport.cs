@@ -148,8 +148,8 @@ namespace XModem.XModemTransfer
 
             if (Wait > 0.0f)
             {
-                start = (int)Math.Round((Math.Round(DateAndTime.Now.TimeOfDay.TotalMilliseconds + Wait * 1000.0f)));
-                while (start > ((int)Math.Round(Math.Round(DateAndTime.Now.TimeOfDay.TotalMilliseconds))))
+                start = Environment.TickCount;
+                while (Environment.TickCount - start < (int)Math.Round(Wait * 1000.0f))
                     Thread.Sleep(0);
             }
 
@@ -475,10 +475,10 @@ namespace XModem.XModemTransfer
         private short WaitACK()
         {
             byte[] RecString = new byte[0];
-            double start = DateAndTime.Now.TimeOfDay.TotalMilliseconds;
+            int start = Environment.TickCount;
             short result = default(short);
 
-            while (DateAndTime.Now.TimeOfDay.TotalMilliseconds < start + m_PacketTimeout)
+            while (Environment.TickCount - start < m_PacketTimeout)
             {
                 if (BytesToRead > 0)
                 {
@@ -521,7 +521,7 @@ namespace XModem.XModemTransfer
                 {
                     // After a timeout, a CAN as the second byte of the last read counts as a
                     // cancel.
-                    if (DateAndTime.Now.TimeOfDay.TotalMilliseconds >= start + m_PacketTimeout && RecString.Length >= 1 && RecString[1] == CAN)
+                    if (Environment.TickCount - start >= m_PacketTimeout && RecString.Length >= 1 && RecString[1] == CAN)
                     {
                         result = CANRECEIVED;
                     }
