@@ -107,8 +107,7 @@ namespace ServiceTool.Core
         /// </summary>
         public PumpEnums.CANRegelarten CANRegelart
         {
-            // Written by SetControlMode on the IRFast path and reset there for unknown IR-low
-            // codes.
+            // Written by SetControlMode on the IRFast path.
             get { return _canregelart; }
             set { _canregelart = value; }
         }
@@ -562,10 +561,10 @@ namespace ServiceTool.Core
                             this.IrLowRegelart = PumpEnums.Regelarten.DpTemperatur;
                             break;
                         default:
-                            // Any other code, for example 3, resets CANRegelart to None but leaves
-                            // IrLowRegelart at whatever it was before.
-                            this.CANRegelart = PumpEnums.CANRegelarten.None;
-                            break;
+                            // Any other code, for example 3, resets IrLowRegelart to None and
+                            // reports that no mode was applied.
+                            this.IrLowRegelart = PumpEnums.Regelarten.None;
+                            return false;
                     }
                     break;
             }
