@@ -50,6 +50,11 @@ namespace ServiceTool.Tests
             DataSets ds = Tables(PumpEnums.CommunicationsInterfaces.IRFast);
 
             Assert.Equal(0, ds.LoadDataTable((int)PumpEnums.PumpenFamilie.None, false, 1, false));
+
+            // The fall-back clears the tables before it loads again, also when rows were loaded.
+            int loaded = ds.LoadDataTable((int)PumpEnums.PumpenFamilie.Stratos, false, 1, false);
+            ds.ClearAll();
+            Assert.Equal(loaded, ds.LoadDataTable((int)PumpEnums.PumpenFamilie.Stratos, false, 1, false));
         }
 
         [Fact]

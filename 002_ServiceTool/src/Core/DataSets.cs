@@ -372,13 +372,13 @@ namespace ServiceTool.Core
       /// <summary>
       /// Returns the visible parameters of one folder, ordered by parameterOffset. If nothing
       /// matches, the result is a one-element array whose only entry is null, not an empty array.
-      /// Rows are written starting at StartCounter, and the array is sized to the number of
-      /// matches.
+      /// Rows are written starting at StartCounter, and the array is sized to StartCounter plus
+      /// the number of matches.
       /// </summary>
       public Parameter [] GetTableParameter(int FolderId, int StartCounter, int DataTable)
       {
          string iformatstir;
-         DataRow [] rowa = new DataRow [1];
+         DataRow [] rowa = new DataRow [0];
          Parameter [] ReturnParameter = new Parameter [1];
          int counter = StartCounter;
 
@@ -425,7 +425,7 @@ namespace ServiceTool.Core
          if (rowa.Length >= 1)
          {
 
-            ReturnParameter = new Parameter [rowa.Length];
+            ReturnParameter = new Parameter [StartCounter + rowa.Length];
 
             foreach (DataRow row in rowa)
             {
@@ -482,7 +482,7 @@ namespace ServiceTool.Core
       public Parameter [] GetAllTableParameter(int StartCounter, int DataTable)
       {
          string iformatstir;
-         DataRow [] rowa = new DataRow [1];
+         DataRow [] rowa = new DataRow [0];
          Parameter [] ReturnParameter = new Parameter [1];
          int counter = StartCounter;
 
@@ -523,7 +523,7 @@ namespace ServiceTool.Core
          if (rowa.Length >= 1)
          {
 
-            ReturnParameter = new Parameter [rowa.Length];
+            ReturnParameter = new Parameter [StartCounter + rowa.Length];
 
             foreach (DataRow row in rowa)
             {
@@ -699,8 +699,8 @@ namespace ServiceTool.Core
       /// </summary>
       public void ClearAll()
       {
-         folder.Clear ();
          anzeigen.Clear ();
+         folder.Clear ();
          contextMenu.Clear ();
       }
 
