@@ -558,9 +558,9 @@ namespace ServiceTool.Core
                             ref ErrorValue);
 
                         if (erg != -255)
-                            ret = false;
-                        else
                             ret = true;
+                        else
+                            ret = false;
                         break;
                         
                 default:
@@ -1817,8 +1817,8 @@ namespace ServiceTool.Core
                         n, Parametertext, outdata[2], ref ErrorValue2);
 
                     // Parameter 0xffffff skips decoding. The raw word ends up in ErrorValue2 only
-                    // through the else branch, which runs when the check gave a code other than 0
-                    // or -255.
+                    // through the else branch, which runs for it when the check gave 0, and for
+                    // any other code except -255.
                     if (retvalue == 0 && Parameter != 0xffffff)
                     {
                         retvalue = GetRequestResult(outdata, n, VarType, ref result, ref res, ValueResolution, Parameter, 6);
@@ -1827,7 +1827,7 @@ namespace ServiceTool.Core
                     {
                         // A non-fatal check code (-2 or -11) is reported through ErrorValue2, and
                         // the raw reply is returned as the value.
-                        ErrorValue2 = (int)retvalue;
+                        ErrorValue2 = (retvalue == 0) ? (int)resultFast : (int)retvalue;
                         retvalue = (double)resultFast;
                     }
                     break;
@@ -2131,7 +2131,7 @@ namespace ServiceTool.Core
                 double setRes = this.GetPumpValue(invalue, res, "Sollwert", ref ErrorValue, param, ref ErrorValue2, 4);
 
                 if (Globals.ProgramUnits == Globals.ConversionUnits.American && corePump.IrLowRegelart !=
-                    Util.PumpEnums.Regelarten.Steller)
+                    Util.PumpEnums.Regelarten.Steller && setRes != -255)
                 {
                     setRes = ServiceTool.Util.UnitConversion.Feet2Meter(setRes);
                 }
@@ -2460,7 +2460,7 @@ namespace ServiceTool.Core
 
             // GetPumpValue puts the raw packed word in ErrorValue2. If it differs from the
             // returned value, the raw word is returned instead.
-            if (ret != ErrorValue2)
+            if (ret != -255 && ret != ErrorValue2)
             {
                 return ErrorValue2;
             }
@@ -2985,8 +2985,7 @@ namespace ServiceTool.Core
                     byte[] invalue = new byte[] { 0xe0, 0, 0x01, 0x22, 0x35, 0x00, 0xef };
                     invalue[1] = (byte)corePump.InfraRedAddress;
                     res = (int)this.GetPumpValue(invalue, 1, "0-10V", ref ErrorValue, 0x2235, ref _errorvalue, 10);
-                    // IR-Fast failure is tested against 0xff here, not against -255.
-                    if (res != 0xff)
+                    if (res != -255)
                     {
                         corePump.AnalogEingangAn = res;
                         ret = true;
@@ -3038,7 +3037,7 @@ namespace ServiceTool.Core
                     byte[] invalue = new byte[] { 0xe0, 0, 0x01, 0x20, 0x56, 0x00, 0xef };
                     invalue[1] = (byte)corePump.InfraRedAddress;
                     res = (int)this.GetPumpValue(invalue, 1, "PLR", ref ErrorValue, 0x2056, ref _errorvalue, 1);
-                    if (res != 0xff)
+                    if (res != -255)
                     {
                         corePump.LON_PLR_Controlled = res & 1;
                         ret = true;
@@ -3157,7 +3156,7 @@ namespace ServiceTool.Core
 
                 int val1 = (int)this.SetPumpValue(data, "D-Modus schreiben", ref ErrorValue);
 
-                if (val1 != 255)
+                if (val1 != -255)
                 {
                     // If the unit was in system mode (4), it is reset and read back. A remaining 4
                     // shows the hint to disconnect the module.
@@ -3285,7 +3284,7 @@ namespace ServiceTool.Core
 
                     if (corePump.CANPumptype != ServiceTool.Util.PumpEnums.CANPumptype.SinglePumpe)
                     {
-                        if (er1 != -255 || er2 != -255)
+                        if (er1 != -255 && er2 != -255)
                         {
                             if (er1 != 0 || er2 != 0)
                             {
