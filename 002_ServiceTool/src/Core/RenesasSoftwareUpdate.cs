@@ -222,6 +222,7 @@ namespace ServiceTool.Core
             }
             catch (Exception)
             {
+                FlashStateInt(-1);
                 
             }
             finally
