@@ -71,6 +71,7 @@ namespace ServiceTool.GUI.FormEx
             // bottom, so the defaults run from dim grey at the top to silver at the bottom.
             PaintGradientColor(BackgroundColor1, BackgroundColor2,
                 LinearGradientMode.Vertical);
+            base.OnPaint(e);
         }
         #endregion
 
