@@ -44,9 +44,9 @@ namespace ServiceTool.GUI
 
         protected override void OnPaintBackground(PaintEventArgs e)
             {
-            // The gradient band starts at 75% of the clip height, so a clip height of 200 gives y
+            // The gradient band starts at 75% of the client height, so a client height of 200 gives y
             // = 150. Both brushes share this rectangle so their color ramps line up.
-            Rectangle rect = new Rectangle(0, (int)(e.ClipRectangle.Height * 0.75), e.ClipRectangle.Width, e.ClipRectangle.Height);
+            Rectangle rect = new Rectangle(0, (int)(this.ClientRectangle.Height * 0.75), this.ClientRectangle.Width, this.ClientRectangle.Height);
             LinearGradientBrush lgbBrush = new LinearGradientBrush(
                rect,
                 this.cBackgroundColor1,
@@ -60,8 +60,8 @@ namespace ServiceTool.GUI
 
             // This order matters. The white brush fills the whole area first and the colored band
             // is painted over its lower part, so swapping them would hide the band.
-            e.Graphics.FillRectangle(lgbBrushWhite, 0, 0, e.ClipRectangle.Width, e.ClipRectangle.Height);
-            e.Graphics.FillRectangle(lgbBrush, 0, (int)(e.ClipRectangle.Height * 0.75), e.ClipRectangle.Width, e.ClipRectangle.Height);
+            e.Graphics.FillRectangle(lgbBrushWhite, 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height);
+            e.Graphics.FillRectangle(lgbBrush, 0, (int)(this.ClientRectangle.Height * 0.75), this.ClientRectangle.Width, this.ClientRectangle.Height);
             // Clean up.
             lgbBrush.Dispose();
             lgbBrushWhite.Dispose();
