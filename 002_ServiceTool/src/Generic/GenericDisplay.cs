@@ -984,10 +984,10 @@ namespace ServiceTool.Generic
             {
                 return;
             }
-            if (genericPump.InterfaceModule == PumpEnums.InterfaceModule.Analog &&
-                genericPump.PumpenFamilie == PumpEnums.PumpenFamilie.Stratos)
+            if (genericPump.PumpenFamilie == PumpEnums.PumpenFamilie.Stratos)
             {
-                if (rectAnalog.Contains(e.Location))
+                if (genericPump.InterfaceModule == PumpEnums.InterfaceModule.Analog &&
+                    rectAnalog.Contains(e.Location))
                 {
                     ShowContextMenue(cmAnalog);
                     return;
@@ -1819,6 +1819,11 @@ namespace ServiceTool.Generic
         {
             // components owns the context menus created in InitializeComponent, so disposing it
             // frees them.
+            if (disposing)
+            {
+                blinkTimer.Stop();
+                blinkTimer.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
