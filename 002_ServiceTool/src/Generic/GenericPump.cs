@@ -638,7 +638,6 @@ namespace ServiceTool.Generic
                             lbKnob1.StepValue = 10;
                         }
                         GenericDisplay1.Regelart = (int)ServiceTool.Util.PumpEnums.Regelarten.StellerRecircled;
-                        lbKnob1.StepValue = 10;
 
                         break;
                     case ServiceTool.Util.PumpEnums.CANRegelarten.PID:
