@@ -82,6 +82,7 @@ namespace ServiceTool.SerialInterface
             }
 	        catch (System.IO.IOException ex)
 	        {
+		        count = -1000;	//Errorcode for 'port not open'
 	        }
 
             
@@ -149,6 +150,7 @@ namespace ServiceTool.SerialInterface
 	        }
 	        catch (System.IO.IOException ex)
 	        {
+		        count = -1000;	//Errorcode for 'port not open'
 	        }
 
             return count;
@@ -182,6 +184,7 @@ namespace ServiceTool.SerialInterface
 	        }
 	        catch (System.IO.IOException ex)
 	        {
+		        count = -1000;	//Errorcode for 'port not open'
 	        }
 
             return count;
@@ -323,9 +326,11 @@ namespace ServiceTool.SerialInterface
             }
             catch (System.IO.IOException ex)
             {
+                count = -1000;	//Errorcode for 'port not open'
             }
             catch (System.Exception ex)
             {
+                count = -1001;       //Errorcode for 'no answer'
             }
 
             return count;
@@ -437,9 +442,11 @@ namespace ServiceTool.SerialInterface
             }
             catch (System.IO.IOException ex)
             {
+                count = -1000;	//Errorcode for 'port not open'
             }
             catch
             {
+                count = -1001;       //Errorcode for 'no answer'
 
             }
 
@@ -514,9 +521,11 @@ namespace ServiceTool.SerialInterface
             }
 	        catch (System.IO.IOException ex)
 	        {
+		        count = -1000;	//Errorcode for 'port not open'
 	        }
 	        catch 
 	        {
+		        count = -1001;       //Errorcode for 'no answer'
 
 	        }
 
@@ -610,6 +619,7 @@ namespace ServiceTool.SerialInterface
 	        }
 	        catch (System.IO.IOException ex)
 	        {
+		        count = -1000;	//Errorcode for 'port not open'
 	        }
 
             return count;
@@ -703,6 +713,7 @@ namespace ServiceTool.SerialInterface
             }
             catch (System.IO.IOException ex)
             {
+                count = -1000;	//Errorcode for 'port not open'
             }
 
             return count;
