@@ -82,6 +82,7 @@ namespace ServiceTool.SerialInterface
                 int ret_val = 0;
      
                 byte[] buffer;
+                int received = 0;
 
                 DateTime timestamp;
                 TimeSpan Diff;
@@ -111,11 +112,16 @@ namespace ServiceTool.SerialInterface
 
                         if ( rs232Port.BytesToRead > 0)
                         {
-                            ret_val = rs232Port.Read(ergebnis2, 0, rs232Port.BytesToRead);
+                            received += rs232Port.Read(ergebnis2, received, rs232Port.BytesToRead);
+                            ret_val = received;
+                            if (ergebnis2[0] != MessageFlagSoftwareVersion)
+                            {
+                                received = 0;
+                            }
 
                             // A reply with any other first byte is ignored and polling continues
                             // until the timeout.
-                            if (ergebnis2[0] == MessageFlagSoftwareVersion)
+                            if (received >= 3 && ergebnis2[0] == MessageFlagSoftwareVersion)
                             {
                                 // Builds a 16-bit version from bytes 1 and 2, high byte first. For
                                 // example, 0x02 and 0x0A give 0x020A, which is 522.
@@ -140,6 +146,7 @@ namespace ServiceTool.SerialInterface
                 }
                 catch
                 {
+                    ret_val = -1000;//"SERIAÖ FEHLER"
                 }
 
             end: ;
