@@ -66,7 +66,7 @@ namespace ServiceTool.SerialInterface
 
                     if ( rs232Port.BytesToRead > 0)
                     {
-                        rs232Port.Read(Response, 0, rs232Port.BytesToRead);
+                        rs232Port.Read(Response, 0, Math.Min(rs232Port.BytesToRead, Response.Length));
 
                         Ergebnis = Response[0];
 
@@ -85,17 +85,18 @@ namespace ServiceTool.SerialInterface
 
                     if ( rs232Port.BytesToRead > 0)
                     {
-                        rs232Port.Read(Response, 0, rs232Port.BytesToRead);
+                        rs232Port.Read(Response, 0, Math.Min(rs232Port.BytesToRead, Response.Length));
 
                         Ergebnis = Response[0];
+
+                        goto end;
                     }
                     Diff = DateTime.Now.Subtract(timestamp);
 
                 } while (Diff.TotalMilliseconds <= 500);
 
 
-                // Whatever the second loop read is discarded, so this method returns 0 when the
-                // first window passes with no reply.
+                // Neither attempt got a reply, so this method returns 0.
                 Ergebnis = 0;
             end: ;
                 // Clears any leftover sync echoes so they cannot be read as the answer to the next
@@ -130,7 +131,7 @@ namespace ServiceTool.SerialInterface
 
                     if ( rs232Port.BytesToRead > 0)
                     {
-                        rs232Port.Read(Response, 0, rs232Port.BytesToRead);
+                        rs232Port.Read(Response, 0, Math.Min(rs232Port.BytesToRead, Response.Length));
 
                         Ergebnis = Response[0];
 
@@ -171,7 +172,7 @@ namespace ServiceTool.SerialInterface
 
                     if ( rs232Port.BytesToRead > 0)
                     {
-                        rs232Port.Read(Response, 0, rs232Port.BytesToRead);
+                        rs232Port.Read(Response, 0, Math.Min(rs232Port.BytesToRead, Response.Length));
 
                         Ergebnis = Response[0];
 
@@ -213,7 +214,7 @@ namespace ServiceTool.SerialInterface
 
                     if ( rs232Port.BytesToRead > 0)
                     {
-                        rs232Port.Read(Response, 0, rs232Port.BytesToRead);
+                        rs232Port.Read(Response, 0, Math.Min(rs232Port.BytesToRead, Response.Length));
 
                         Ergebnis = Response[0];
 
@@ -255,7 +256,7 @@ namespace ServiceTool.SerialInterface
 
                     if ( rs232Port.BytesToRead > 0)
                     {
-                        rs232Port.Read(Response, 0, rs232Port.BytesToRead);
+                        rs232Port.Read(Response, 0, Math.Min(rs232Port.BytesToRead, Response.Length));
 
                         Ergebnis = Response[0];
 
