@@ -120,9 +120,11 @@ namespace ServiceTool.SerialInterface
             }
             catch (System.IO.IOException)
             {
+                returnCode = -1000;
             }
             catch
             {
+                returnCode = -1001;
             }
             return returnCode;
         }
@@ -271,9 +273,11 @@ namespace ServiceTool.SerialInterface
             }
             catch (System.IO.IOException)
             {
+                returnCode = -1000;
             }
             catch
             {
+                returnCode = -1001;
             }
             return returnCode;
         }
@@ -311,9 +315,11 @@ namespace ServiceTool.SerialInterface
             }
             catch (System.IO.IOException)
             {
+                returnCode = -1000;
             }
             catch
             {
+                returnCode = -1001;
             }
             return returnCode;
         }
@@ -525,9 +531,11 @@ namespace ServiceTool.SerialInterface
             }
             catch (System.IO.IOException)
             {
+                returnCode = -1000;
             }
             catch
             {
+                returnCode = -1001;
             }
             return returnCode;
         }
@@ -666,9 +674,11 @@ namespace ServiceTool.SerialInterface
             }
             catch (System.IO.IOException)
             {
+                returnCode = -1000;
             }
             catch
             {
+                returnCode = -1001;
             }
             return returnCode;
 
@@ -757,9 +767,11 @@ namespace ServiceTool.SerialInterface
             }
             catch (System.IO.IOException)
             {
+                returnCode = -1000;
             }
             catch
             {
+                returnCode = -1001;
             }
             return returnCode;
         }
@@ -830,16 +842,18 @@ namespace ServiceTool.SerialInterface
             }
             catch (System.IO.IOException)
             {
+                returnCode = -1000;
             }
             catch
             {
+                returnCode = -1001;
             }
             return returnCode;
         }
         /// <summary>
-        /// The request in outvalue is nibble-split like the other reads. Reply bytes from index 4
-        /// up to, but not including, the index given by byte 3 are copied into data from position
-        /// 0. data therefore needs at least invalue[3] - 4 entries.
+        /// The request in outvalue is nibble-split like the other reads. Reply bytes from index 4,
+        /// as many as the length given by byte 3, are copied into data from position
+        /// 0. data therefore needs at least invalue[3] entries.
         /// </summary>
         public int ReadErrorHistory(ref byte[] invalue, byte[] outvalue, ref uint ergebnis, ref byte[] data)
         {
@@ -890,7 +904,7 @@ namespace ServiceTool.SerialInterface
                             }
                             else
                             {
-                                for (int i = 4; i < invalue[3]; i++)
+                                for (int i = 4; i < invalue[3] + 4; i++)
                                 {
                                     data[i - 4] = invalue[i];
                                 }
@@ -909,9 +923,11 @@ namespace ServiceTool.SerialInterface
             }
             catch (System.IO.IOException)
             {
+                returnCode = -1000;
             }
             catch
             {
+                returnCode = -1001;
             }
             return returnCode;
         }
