@@ -280,6 +280,8 @@ namespace ServiceTool
 					   }												
 						CheckStepResolution((decimal)(valuea)/Teiler);
 						CheckMinMax((int)valuea);
+						// The label is filled even if the box already held this value.
+						nupdownValue_ValueChanged(null,null);
 						
 					}
 					else

@@ -198,6 +198,15 @@ namespace ServiceTool.Tests
 
                 Assert.Equal(1500, Read(line, 0x2212, 0));
             }
+
+            // A compensation of 0 is already the box's value, and its label still shows it.
+            using (var line = new PumpLine().Open())
+            using (var dialog = new SetPIDParameters(line.Pump, line.Data) { CurrentParameter = 0x2211 })
+            {
+                dialog.Show();
+                Application.DoEvents();
+                Assert.NotEqual("", dialog.Controls.Find("lblValue", true).Single().Text);
+            }
         }
 
         [Fact]
