@@ -16,15 +16,15 @@ namespace ServiceTool.Util
             }
         }
 
+        private static readonly Random RndObj = new Random();
+
         /// <summary>
         /// The result lies in 0 to 2999, because the upper bound of Next is exclusive.
         /// </summary>
         public static int GenerateRandomNumber()
         {
-            //create my new Random object
-            var rndObj = new Random(3520);
-
-            return rndObj.Next(0, 3000);                     
+            //use the shared Random object
+            return RndObj.Next(0, 3000);                     
         }
 
      }
