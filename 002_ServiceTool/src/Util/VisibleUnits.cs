@@ -343,8 +343,7 @@ namespace ServiceTool.Util
         /// <returns></returns>
         public static string GetUnitKlartext(VisibleUnits.Units unit, double value, CorePump cp, int CanParameter)
         {
-            // Unlike the value-free overload, this switch does not list kPa. A kPa unit therefore
-            // falls to the default here and gets an empty string.
+            // Like the value-free overload, this switch lists kPa with its fixed symbol.
             switch (unit)
             {
                 case VisibleUnits.Units.None:
@@ -399,6 +398,8 @@ namespace ServiceTool.Util
                     return "°C";
                 case VisibleUnits.Units.MediumTemperatureFahrenheit:
                     return "°F";
+                case VisibleUnits.Units.kPa:
+                    return "kPa";
                 // Checks both the setpoint and the pressure signal type, and voltage wins. If
                 // either one is a 0-10 V or 2-10 V type, the result is "V", even when the other
                 // one is a current type.
@@ -1143,8 +1144,8 @@ namespace ServiceTool.Util
         }
 
         /// <summary>
-        /// Decodes an error-state byte by bit priority: bit 7 wins over bit 6, and if neither is
-        /// set the result is the last text. When bit 6 is set, the low three bits are shown as a
+        /// Decodes an error-state byte by bit priority: bit 7 wins over bit 6, which wins over bit 5,
+        /// and if none is set the result is the last text. When bit 6 is set, the low three bits are shown as a
         /// count out of 6. For example, 0x43 gives the text followed by " 3/6".
         /// </summary>
         private static string GetErrorState(int value)
@@ -1159,7 +1160,7 @@ namespace ServiceTool.Util
                 // value & 7 can be as high as 7, so the count shown can exceed the "/6".
                 retvalue = Localization.GetAppLocalString("23") + " " + ((value & 7).ToString()) + "/6";
             }
-            else if (((value >> 6) & 1) == 1)
+            else if (((value >> 5) & 1) == 1)
             {
                 retvalue = Localization.GetAppLocalString("160");
             }
