@@ -188,7 +188,7 @@ namespace ServiceTool
 
 
                     CheckStepResolution((decimal)tempInt / (decimal)Teiler, 8721, nupP, null);
-                    CheckMinMax((double)doubleP, nupP);
+                    CheckMinMax((double)tempInt, nupP);
 
                     // wegen einer laufzeitstabilität wird ein decimal-typ direkt hinzugefuegt
                     CheckStepResolution((decimal)doubleI, 0, nupI, lblUnitI);
