@@ -76,6 +76,16 @@ namespace ServiceTool.Tests
 
                     Assert.Equal("2000 RPM", Save(chart, "btnSaveData_Click").GetRow(14).GetCell(1).StringCellValue);
                 }
+
+                // In temperature control the operating point is the medium temperature, 290.0 K, in °C.
+                line.Pump.CANRegelart = PumpEnums.CANRegelarten.DpTemperatur;
+                using (var chart = new SetValueExplorer(line.Pump, line.Data))
+                {
+                    chart.Show();
+                    Application.DoEvents();
+                    GraphPane pane = chart.Controls.Find("zgcSollwert", true).OfType<ZedGraphControl>().Single().GraphPane;
+                    Assert.Contains(pane.CurveList, c => c.Points.Count == 1 && c.Points[0].X == UnitConversion.Kelvin2Celsius(290.0f));
+                }
             }
         }
     }
