@@ -5,7 +5,7 @@
 # stand-ins when the program ends.
 set -euo pipefail
 cd "$(dirname "$0")/.."
-dotnet build 002_ServiceTool -v q -nologo
+dotnet build ServiceTool -v q -nologo
 dotnet build stubs/PumpStandIn -v q -nologo
 gcc -shared -fPIC -O2 -o stubs/ptyfix/ptyfix.so stubs/ptyfix/ptyfix.c -ldl
 line=$(mktemp -d)
@@ -17,7 +17,7 @@ exec 3> >(exec mono stubs/PumpStandIn/bin/Debug/net48/PumpStandIn.exe "$line/tty
 standin_pid=$!
 sleep 2
 status=0
-PATH="$PWD/stubs/iexplore:$PATH" LD_PRELOAD="$PWD/stubs/ptyfix/ptyfix.so" MONO_IOMAP=all mono 002_ServiceTool/bin/Debug/net48/ServiceTool.exe || status=$?
+PATH="$PWD/stubs/iexplore:$PATH" LD_PRELOAD="$PWD/stubs/ptyfix/ptyfix.so" MONO_IOMAP=all mono ServiceTool/bin/Debug/net48/ServiceTool.exe || status=$?
 exec 3>&-
 wait "$standin_pid" || true
 kill "$socat_pid"; wait "$socat_pid" 2>/dev/null || true
