@@ -360,9 +360,9 @@ namespace ServiceTool
                 // can be undone.
                 previouspmax = PmaxnumericUpDown.Value;
                 Parameter tempParameter = (Parameter)PmaxnumericUpDown.Tag;
-                // The Parameter held in Tag gets the pressure converted to Pascal and scaled by
+                // The Parameter held in Tag gets the pressure converted to kilopascals and scaled by
                 // 10, stored as int. This is the value written to the pump.
-                tempParameter.DefaultValue = (int)(UnitConversion.Meter2Pascal((float)PmaxnumericUpDown.Value) * 10);
+                tempParameter.DefaultValue = (int)(UnitConversion.Meter2Kilopascal((float)PmaxnumericUpDown.Value) * 10);
                 PmaxnumericUpDown.Tag = tempParameter;
             }
         }
@@ -395,7 +395,7 @@ namespace ServiceTool
                 }
                 previouspmin = PminnumericUpDown.Value;
                 Parameter tempParameter = (Parameter)PminnumericUpDown.Tag;
-                tempParameter.DefaultValue = (int)(UnitConversion.Meter2Pascal((float)PminnumericUpDown.Value) * 10);
+                tempParameter.DefaultValue = (int)(UnitConversion.Meter2Kilopascal((float)PminnumericUpDown.Value) * 10);
                 PminnumericUpDown.Tag = tempParameter;
             }
 

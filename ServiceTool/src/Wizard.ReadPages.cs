@@ -685,14 +685,14 @@ namespace ServiceTool
                 CheckMinMax(((float)Math.Round(fPistmax, 1)), PmaxnumericUpDown);
                 // The register value is the pressure converted to pascal, times ten, and truncated
                 // to int.
-                WizardHelper.AddData2Parameter(parameter, 0x2204, 3, -1, 0, (int)(UnitConversion.Meter2Pascal((float)PmaxnumericUpDown.Value) * 10f), 3);
+                WizardHelper.AddData2Parameter(parameter, 0x2204, 3, -1, 0, (int)(UnitConversion.Meter2Kilopascal((float)PmaxnumericUpDown.Value) * 10f), 3);
                 WizardHelper.AddParameter2NummericUpDown(PmaxnumericUpDown, parameter);
                 // Min Druck
                 Parameter parameter2 = new Parameter();
                 PminnumericUpDown.Maximum = (decimal)Math.Round(fPmax, 1);
                 PminnumericUpDown.Minimum = (decimal)Math.Round(fPmin, 1);
                 CheckMinMax((float)Math.Round(fPistmin, 1), PminnumericUpDown);
-                WizardHelper.AddData2Parameter(parameter2, 0x2203, 3, -1, 0, (int)(UnitConversion.Meter2Pascal((float)PminnumericUpDown.Value) * 10f), 3);
+                WizardHelper.AddData2Parameter(parameter2, 0x2203, 3, -1, 0, (int)(UnitConversion.Meter2Kilopascal((float)PminnumericUpDown.Value) * 10f), 3);
                 WizardHelper.AddParameter2NummericUpDown(PminnumericUpDown, parameter2);
                 // Min Temp
                 Parameter parameter3 = new Parameter();

@@ -1542,7 +1542,7 @@ namespace ServiceTool.Core
                         //Metersystem
                         if ((int)Globals.ProgramUnits == (int)Globals.ConversionUnits.Celsius)
                         {
-                            res = ServiceTool.Util.UnitConversion.Pascal2Meter((float)res);
+                            res = ServiceTool.Util.UnitConversion.Kilopascal2Meter((float)res);
                         }
                         //US-Format
                         else
@@ -1552,13 +1552,13 @@ namespace ServiceTool.Core
                                 pActualParameter.ParameterEinheit = 3;
                             }
 
-                            res = ServiceTool.Util.UnitConversion.Pascal2Feet((float)res);
+                            res = ServiceTool.Util.UnitConversion.Kilopascal2Feet((float)res);
                         }//Umrechnung
                     }
                     //MVI-E: Anzeige in bar
                     else
                     {
-                        res = ServiceTool.Util.UnitConversion.Pascal2Bar((float)res);
+                        res = ServiceTool.Util.UnitConversion.Kilopascal2Bar((float)res);
                         if (pActualParameter != null)
                         {
                             pActualParameter.ParameterEinheit = 2;
@@ -1715,7 +1715,7 @@ namespace ServiceTool.Core
                 case 0x2238:
                     // The raw value is in units of 0.1 Pa. For example, 50000 becomes 5000 Pa and
                     // then 0.05 bar.
-                    res = ServiceTool.Util.UnitConversion.Pascal2Bar((float)res * 0.1f);
+                    res = ServiceTool.Util.UnitConversion.Kilopascal2Bar((float)res * 0.1f);
                     break;
                 case 0x2228:
                 case 0x2251:
@@ -2373,7 +2373,7 @@ namespace ServiceTool.Core
                 {
                     // Differential-pressure limits are read in tenths of a pascal. For example,
                     // 60000 becomes 6000 Pa before the conversion to metres.
-                    return ServiceTool.Util.UnitConversion.Pascal2Meter((float)ret / (float)res);
+                    return ServiceTool.Util.UnitConversion.Kilopascal2Meter((float)ret / (float)res);
                 }
                 else
                 {
@@ -2435,7 +2435,7 @@ namespace ServiceTool.Core
                 }
                 else if (corePump.CANRegelart != Util.PumpEnums.CANRegelarten.PID && corePump.CANRegelart != Util.PumpEnums.CANRegelarten.DruckKonstant)
                 {
-                    return ServiceTool.Util.UnitConversion.Pascal2Meter((float)ret / (float)res);
+                    return ServiceTool.Util.UnitConversion.Kilopascal2Meter((float)ret / (float)res);
                 }
                 else
                 {

@@ -1288,10 +1288,10 @@ namespace ServiceTool.GUI_Forms
 
         private void DoBuildMessage(ref byte bHighbyte, ref byte bLowbyte, bool IsMetric, decimal Value)
         {
-            // Pressures go through Meter2Pascal and temperatures through Celsius2Kelvin. Both are
+            // Pressures go through Meter2Kilopascal and temperatures through Celsius2Kelvin. Both are
             // then scaled by 10 and split high byte first. Example: a converted 333.1 becomes 3331
             // = 0x0D 0x03.
-            float base10 = (IsMetric) ? UnitConversion.Meter2Pascal((float)Value) : UnitConversion.Celsius2Kelvin((float)Value);
+            float base10 = (IsMetric) ? UnitConversion.Meter2Kilopascal((float)Value) : UnitConversion.Celsius2Kelvin((float)Value);
             int startvalue = 10;
             Int16 base100 = (Int16)(base10 * startvalue);
             bHighbyte = (Byte)((base100 >> 8) & 0xFF);

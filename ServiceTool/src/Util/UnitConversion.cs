@@ -11,12 +11,12 @@ namespace ServiceTool.Util
         /// </summary>
         /// <param name="value">帕(pa)斯卡</param>
         /// <returns></returns>
-        public static float Pascal2Meter(float value)
+        public static float Kilopascal2Meter(float value)
         {
-            // Negative pressure is clamped to 0 rather than converted. Example: 98066.5 Pa becomes
-            // 10000.0 m.
+            // Negative pressure is clamped to 0 rather than converted. Example: 98.0665 kPa becomes
+            // 10.0 m.
             if (value < 0) return 0;
-            // Dividing by 9.80665 treats 1 m water column as 9.80665 Pa here, and the result is
+            // Dividing by 9.80665 treats 1 m water column as 9.80665 kPa, and the result is
             // rounded to one decimal.
             return (float)Math.Round((value / 9.80665f), 1);
         }
@@ -25,7 +25,7 @@ namespace ServiceTool.Util
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static float Meter2Pascal(float value)
+        public static float Meter2Kilopascal(float value)
         {
             if (value < 0) return 0;
             return (float)Math.Round((value * 9.80665f), 1);
@@ -36,7 +36,7 @@ namespace ServiceTool.Util
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static float Pascal2Feet(float value)
+        public static float Kilopascal2Feet(float value)
         {
             if (value < 0) return 0;
             // Converts to metres of water first, then divides by 0.3048 m per foot.
@@ -48,11 +48,11 @@ namespace ServiceTool.Util
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static float Pascal2Bar(float value)
+        public static float Kilopascal2Bar(float value)
         {
             if (value < 0) return 0;
-            // Divides by 100, giving hectopascals (millibar), not bar. Example: 101325 Pa becomes
-            // 1013.3.
+            // Divides by 100, giving bar. Example: 101.325 kPa becomes
+            // 1.0.
             return (float)Math.Round((value / 100), 1);
         }
 
@@ -62,7 +62,7 @@ namespace ServiceTool.Util
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        public static float Bar2Pascal(float value)
+        public static float Bar2Kilopascal(float value)
         {
             if (value < 0) return 0;
             return (float)Math.Round((value * 100), 1); ;
